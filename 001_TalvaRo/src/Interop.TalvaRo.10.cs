@@ -6,7 +6,7 @@ namespace TalvaRo
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("9A80906D-F3F5-4628-B89E-7739978022B9")]
     [ComSourceInterfaces("TalvaRo._ITalvovioReadZEvents\0\0")]
     [ComImport]
-    public class TalvovioReadZClass : ITalvovioReadZ, TalvovioReadZ, _ITalvovioReadZEvents_Event
+    public partial class TalvovioReadZClass : ITalvovioReadZ, TalvovioReadZ, _ITalvovioReadZEvents_Event
     {
         [DispId(0x60020000)]
         public virtual extern void Init([In, MarshalAs(UnmanagedType.Interface)] TalvovioPstat PSTAT);

@@ -8,7 +8,7 @@ namespace TalvaRo
     [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
     [Guid("A50B02D7-6397-49A7-9429-788EAD7779B8")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class TalvovioDtaqCiivAeClass : ITalvovioDtaqCiivAe, TalvovioDtaqCiivAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqCiivAeClass : ITalvovioDtaqCiivAe, TalvovioDtaqCiivAe, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610743808)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -192,7 +192,7 @@ namespace TalvaRo
     [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("B83AB565-E9FB-4E11-9A10-41670717A6D2")]
-    public class TalvovioDtaqCiivClass : ITalvovioDtaqCiiv, TalvovioDtaqCiiv, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqCiivClass : ITalvovioDtaqCiiv, TalvovioDtaqCiiv, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610743808)]
         [MethodImpl(MethodImplOptions.InternalCall)]

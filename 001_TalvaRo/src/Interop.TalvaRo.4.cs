@@ -21,7 +21,7 @@ namespace TalvaRo
     /// source that _ITalvovioDtaqEvents_Event wires managed handlers to.
     /// </summary>
     [ComImport, TypeLibType((short) 2), Guid("DE6FB991-9840-41D1-926E-269D8B2139E1"), ClassInterface((short) 0), ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
-    public class TalvovioDtaqIvClass : ITalvovioDtaqIv, TalvovioDtaqIv, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqIvClass : ITalvovioDtaqIv, TalvovioDtaqIv, _ITalvovioDtaqEvents_Event
     {
         /// <summary>
         /// InternalCall on an extern member means the runtime sends the call to the COM object. The
@@ -66,7 +66,7 @@ namespace TalvaRo
     /// setters for the main cell and, under the Ae prefix, per-channel setters.
     /// </summary>
     [ComImport, Guid("456CBA96-D100-495B-A49C-626C98B4373F"), ClassInterface((short) 0), ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0"), TypeLibType((short) 2)]
-    public class TalvovioDtaqIvtAeClass : ITalvovioDtaqIvtAe, TalvovioDtaqIvtAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqIvtAeClass : ITalvovioDtaqIvtAe, TalvovioDtaqIvtAe, _ITalvovioDtaqEvents_Event
     {
         /// <summary>
         /// The run-control members keep the 0x6002 DispId block used by every class here. The
@@ -207,7 +207,7 @@ namespace TalvaRo
     /// the shared setters match the first class that has them, through 0x60030012.
     /// </summary>
     [ComImport, TypeLibType((short) 2), Guid("B87BDFA8-D9DF-4934-81AB-F18C330F092A"), ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0"), ClassInterface((short) 0)]
-    public class TalvovioDtaqIvtClass : ITalvovioDtaqIvt, TalvovioDtaqIvt, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqIvtClass : ITalvovioDtaqIvt, TalvovioDtaqIvt, _ITalvovioDtaqEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020000)]
         public virtual extern void Stop();
@@ -287,7 +287,7 @@ namespace TalvaRo
     /// shared run-control members. It has no threshold, current or voltage setters.
     /// </summary>
     [ComImport, TypeLibType((short) 2), ClassInterface((short) 0), Guid("2035F033-D07C-489E-A9F2-F31D7C23FBB6"), ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
-    public class TalvovioDtaqOcvAeClass : ITalvovioDtaqOcvAe, TalvovioDtaqOcvAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqOcvAeClass : ITalvovioDtaqOcvAe, TalvovioDtaqOcvAe, _ITalvovioDtaqEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020000)]
         public virtual extern void Stop();

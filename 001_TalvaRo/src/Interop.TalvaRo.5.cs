@@ -8,7 +8,7 @@ namespace TalvaRo
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [Guid("6B5207EC-21CD-442D-9375-B2A198FAC2D6")]
     [System.Runtime.InteropServices.ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
-    public class TalvovioDtaqPwrAeClass : ITalvovioDtaqPwrAe, TalvovioDtaqPwrAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqPwrAeClass : ITalvovioDtaqPwrAe, TalvovioDtaqPwrAe, _ITalvovioDtaqEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x60030000)]

@@ -5,7 +5,7 @@ namespace TalvaRo
     [System.Runtime.InteropServices.Guid("F063A468-9F93-44AE-83F3-B50F92772B7A")]
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class TalvovioPC5PstatClass : ITalvovioPC5Pstat, TalvovioPC5Pstat, _ITalvovioPstatEvents_Event
+    public partial class TalvovioPC5PstatClass : ITalvovioPC5Pstat, TalvovioPC5Pstat, _ITalvovioPstatEvents_Event
     {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -8,7 +8,7 @@ namespace TalvaRo {
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(_ITalvovioPstatEvents))]
     [ComImport()]
-    public class TalvovioPC6PstatClass : ITalvovioPC6Pstat, TalvovioPC6Pstat, _ITalvovioPstatEvents_Event {
+    public partial class TalvovioPC6PstatClass : ITalvovioPC6Pstat, TalvovioPC6Pstat, _ITalvovioPstatEvents_Event {
         
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610743808)]

@@ -5,7 +5,7 @@ namespace TalvaRo
     using System.Runtime.InteropServices;
 
     [ComImport, Guid("808D6538-22CD-4FE7-A3B1-6BDF42CFF8DB"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("TalvaRo._ITalvovioPstatEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class TalvovioPstatClass : ITalvovioPstat, TalvovioPstat, _ITalvovioPstatEvents_Event
+    public partial class TalvovioPstatClass : ITalvovioPstat, TalvovioPstat, _ITalvovioPstatEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020000)]
         public virtual extern void Init([In, MarshalAs(UnmanagedType.BStr)] string Section);

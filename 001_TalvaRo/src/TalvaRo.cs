@@ -9,7 +9,7 @@ namespace TalvaRo
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
-    public class TalvovioDtaqCpivAeClass : ITalvovioDtaqCpivAe, TalvovioDtaqCpivAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqCpivAeClass : ITalvovioDtaqCpivAe, TalvovioDtaqCpivAe, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610743808)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -196,7 +196,7 @@ namespace TalvaRo
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
-    public class TalvovioDtaqCpivClass : ITalvovioDtaqCpiv, TalvovioDtaqCpiv, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqCpivClass : ITalvovioDtaqCpiv, TalvovioDtaqCpiv, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610743808)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -311,7 +311,7 @@ namespace TalvaRo
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class TalvovioDtaqEfmClass : ITalvovioDtaqEfm, TalvovioDtaqEfm, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqEfmClass : ITalvovioDtaqEfm, TalvovioDtaqEfm, _ITalvovioDtaqEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743808)]

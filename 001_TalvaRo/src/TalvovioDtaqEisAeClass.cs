@@ -8,7 +8,7 @@ namespace TalvaRo
     [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class TalvovioDtaqEisAeClass : TalvovioDtaqEisAe, ITalvovioDtaqEisAe, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqEisAeClass : TalvovioDtaqEisAe, ITalvovioDtaqEisAe, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610809378)]
         public virtual extern Array IHr([In] int Channel);

@@ -8,7 +8,7 @@ namespace TalvaRo
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class TalvovioDtaqEisClass : TalvovioDtaqEis, ITalvovioDtaqEis, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqEisClass : TalvovioDtaqEis, ITalvovioDtaqEis, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610809378)]
         public virtual extern Array IHr();

@@ -8,7 +8,7 @@ namespace TalvaRo
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
-    public class TalvovioDtaqEsa2Class : TalvovioDtaqEsa2, ITalvovioDtaqEsa2, _ITalvovioDtaqEvents_Event
+    public partial class TalvovioDtaqEsa2Class : TalvovioDtaqEsa2, ITalvovioDtaqEsa2, _ITalvovioDtaqEvents_Event
     {
         [DispId(1610743810)]
         public virtual extern void Cook([In] [Out] ref int NumPoints, out Array Data);

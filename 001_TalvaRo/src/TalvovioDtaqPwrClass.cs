@@ -9,7 +9,7 @@ namespace TalvaRo;
 [Guid("27F74F2B-ECCA-4BC9-89C3-68852B83CEC6")]
 [ComSourceInterfaces("TalvaRo._ITalvovioDtaqEvents\0\0")]
 [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-public class TalvovioDtaqPwrClass : ITalvovioDtaqPwr, TalvovioDtaqPwr, _ITalvovioDtaqEvents_Event
+public partial class TalvovioDtaqPwrClass : ITalvovioDtaqPwr, TalvovioDtaqPwr, _ITalvovioDtaqEvents_Event
 {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1610743808)]

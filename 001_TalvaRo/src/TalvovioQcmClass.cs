@@ -8,7 +8,7 @@ namespace TalvaRo
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("TalvaRo._ITalvovioQcmEvents\0\0")]
     [System.Runtime.InteropServices.GuidAttribute("420D7188-D7E3-4DEC-A1FE-6A3C582E2AA9")]
     [System.Runtime.InteropServices.ComImportAttribute()]
-    public class TalvovioQcmClass : ITalvovioQcm, TalvovioQcm, _ITalvovioQcmEvents_Event {
+    public partial class TalvovioQcmClass : ITalvovioQcm, TalvovioQcm, _ITalvovioQcmEvents_Event {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1610743808)]

@@ -8,7 +8,7 @@ namespace TalvaRo
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("TalvaRo._ITalvovioReadZEvents\0\0")]
     [System.Runtime.InteropServices.GuidAttribute("0C2C35C7-AC0F-4F4D-8B05-DECF658A4390")]
     [System.Runtime.InteropServices.ComImportAttribute()]
-    public class TalvovioReadZAeClass : ITalvovioReadZAe, TalvovioReadZAe, _ITalvovioReadZEvents_Event {
+    public partial class TalvovioReadZAeClass : ITalvovioReadZAe, TalvovioReadZAe, _ITalvovioReadZEvents_Event {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1610743808)]

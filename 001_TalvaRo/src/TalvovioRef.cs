@@ -80,7 +80,7 @@ namespace TalvaRo {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("F49D6530-1CE0-4EFB-8640-93E7AF0E8F23")]
-    public class TalvovioDeviceListClass : ITalvovioDeviceList, TalvovioDeviceList, _ITalvovioDeviceListEvents_Event {
+    public partial class TalvovioDeviceListClass : ITalvovioDeviceList, TalvovioDeviceList, _ITalvovioDeviceListEvents_Event {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -287,7 +287,7 @@ namespace TalvaRo {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("002BD5CB-D69A-4844-8F03-9A0F4683C9D8")]
-    public class TalvovioDtaqChronoClass : ITalvovioDtaqChrono, TalvovioDtaqChrono, _ITalvovioDtaqEvents_Event {
+    public partial class TalvovioDtaqChronoClass : ITalvovioDtaqChrono, TalvovioDtaqChrono, _ITalvovioDtaqEvents_Event {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1610743808)]

@@ -119,7 +119,7 @@ public enum UserRole {
     DebugConfiguration,
     DiagnosticCalibration,
     NegativeVoltages,
-    Toyo,
+    Evvivo,
     Super,
 }
 

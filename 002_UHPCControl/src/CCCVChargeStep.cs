@@ -23,7 +23,7 @@ namespace UHPC_Control
             }
             else
             {
-                MasterControllerService.INSTANCE.GetSelectedMasterController().SocketConnectionToEthernetController.PrioritySendBlock.Add("$" + ((int.Parse(channel.ChannelNumber) - 1).ToString()) + ",isolate," + "V" + ",0");
+                channel.masterController.SocketConnectionToEthernetController.PrioritySendBlock.Add("$" + ((int.Parse(channel.ChannelNumber) - 1).ToString()) + ",isolate," + "V" + ",0");
                 if (InHold)
                 {
                     channel.StepTypeNum = StepType.cccvChargeHold;

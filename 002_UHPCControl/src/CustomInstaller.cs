@@ -3,6 +3,7 @@ using System.Collections;
 using System.Configuration.Install;
 using System.Diagnostics;
 using System.IO;
+using UHPC_Control.Services;
 
 namespace UHPC_Control
 {

@@ -217,7 +217,7 @@ namespace UHPC_Control
             return result;
         }
 
-        public static Button CreateDialogButton(ModernDialog dlg, string content, bool isClose)
+        public static Button CreateDialogButton(ModernDialog dlg, string content, bool isCancelButton = false)
         {
             Button button = new Button
             {
@@ -226,7 +226,7 @@ namespace UHPC_Control
                 MinWidth = 65,
                 Margin = new Thickness(4, 0, 0, 0)
             };
-            if (isClose)
+            if (isCancelButton)
             {
                 button.Command = dlg.CloseCommand;
             }

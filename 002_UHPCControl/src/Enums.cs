@@ -4,6 +4,7 @@ namespace UHPC_Control
 {
     public enum Charger
     {
+        NOT_SET = 0, // no charger: left by legacy protocol files and the legacy configuration
         OneAmp = 1,
         TwoAmp = 2,
         TwentyAmp = 3,

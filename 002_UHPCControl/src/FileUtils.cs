@@ -10,7 +10,7 @@ namespace UHPC_Control
 {
     class FileUtils
     {
-        public static (bool, FileActionState) Exists(string path)
+        public static (bool FileAvaliability, FileActionState) Exists(string path)
         {
             try
             {

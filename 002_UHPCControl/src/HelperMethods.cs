@@ -487,7 +487,7 @@ namespace UHPC_Control
             try
             {
                 (string fileContents, FileActionState fileActionState) = FileUtils.ReadAllText(GlobalData.DefaultProgramDirectory + "ColumnConfiguration.txt");
-                if (fileActionState != FileActionState.Success)
+                if (fileActionState != FileActionState.SUCCESS)
                 {
                     columnsConfigurationModel.Columns = defaultCols;
                     return columnsConfigurationModel;
@@ -592,7 +592,7 @@ namespace UHPC_Control
         {
             LimitType globalLimit = null;
             (string fileContents, FileActionState fileActionState) = FileUtils.ReadAllText(GlobalData.DefaultProgramDirectory + charger.ToString() + "GlobalLimits.txt");
-            if (fileActionState != FileActionState.Success)
+            if (fileActionState != FileActionState.SUCCESS)
             {
                 globalLimit = getGlobalLimitsFromDefaults(charger);
                 WriteGlobalLimits(charger, true);
@@ -678,7 +678,7 @@ namespace UHPC_Control
         {
             LimitType systemLimit = null;
             (string fileContents,FileActionState fileActionState) = FileUtils.ReadAllText(GlobalData.DefaultProgramDirectory + charger.ToString() + "SystemLimits.txt");
-            if (fileActionState != FileActionState.Success)
+            if (fileActionState != FileActionState.SUCCESS)
             {
                 systemLimit = getSystemLimitsFromDefaults(charger);
                 WriteSystemLimits(charger, true);

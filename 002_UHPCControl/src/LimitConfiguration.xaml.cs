@@ -254,6 +254,7 @@ namespace UHPC_Control
             // charger find one.
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
             {
+                if (charger == Charger.NOT_SET) continue;
                 InitSystemLimits(charger);
                 InitGlobalLimits(charger);
             }
@@ -385,7 +386,7 @@ namespace UHPC_Control
             // cancel.
             if (dialog.DialogResult == null || !dialog.DialogResult.Value) return;
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
-                RestoreDefaults(charger);
+                if (charger != Charger.NOT_SET) RestoreDefaults(charger);
             // Rebinds the grids to the reloaded entries for the selected charger; unlike
             // ChargerSelected, this assigns the entries without CopyPaste.
             this.SysLimits = SystemLimitsMap[ChargerSelected];
@@ -426,6 +427,7 @@ namespace UHPC_Control
             // true.
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
             {
+                if (charger == Charger.NOT_SET) continue;
                 MainWindow.GlobalLimitsMap[charger] = GlobalLimitsMap[charger];
                 MainWindow.SystemLimitsMap[charger] = SystemLimitsMap[charger];
 

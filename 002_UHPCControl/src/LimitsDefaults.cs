@@ -30,6 +30,7 @@ namespace UHPC_Control
             Dictionary<Charger, Dictionary<String, GeneralRangeValues>> defaultLimitsMap = new Dictionary<Charger, Dictionary<string, GeneralRangeValues>>();
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
             {
+                if (charger == Charger.NOT_SET) continue;
                 defaultLimitsMap[charger] = getDefaultValuesForCharger(charger, limitLevel);
             }
 

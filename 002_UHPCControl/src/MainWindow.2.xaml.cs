@@ -16,7 +16,6 @@ using Microsoft.Win32;
 using UHPC_Control.Controls;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using UHPC_Control.Services.OCVServices;
 using System.Windows.Controls.Primitives;
 
 namespace UHPC_Control{

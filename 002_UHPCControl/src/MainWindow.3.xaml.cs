@@ -1,22 +1,17 @@
 using FirstFloor.ModernUI.Windows.Controls;
-using FirstFloor.ModernUI.Windows.Navigation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
-using Microsoft.WindowsAPICodePack.Taskbar;
-using static UHPC_Control.CommunicationsControl;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Input;
-using FirstFloor.ModernUI.Windows.Controls.Navigation;
 using System.Collections.Specialized;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Linq;
-using NModbus.Serial;
 using UHPC_Control.Services;
 using System.Windows.Data;
 using System.Management;
@@ -26,7 +21,6 @@ using System.Windows.Shapes;
 using Path = System.IO.Path;
 using System.Data;
 using Color = System.Windows.Media.Color;
-using static UHPC_Control.GlobalFunctions;
 
 namespace UHPC_Control
 {
@@ -534,10 +528,10 @@ namespace UHPC_Control
             colTempTrigger.Setters.Add(makeTextBlack);
 
             MultiDataTrigger colNotSelectedTempTrigger = new MultiDataTrigger();
-            Condition isNotSelectedCondition = new Condition();
+            System.Windows.Condition isNotSelectedCondition = new System.Windows.Condition();
             isNotSelectedCondition.Binding = IsSelected;
             isNotSelectedCondition.Value = false;
-            Condition isTempCondition = new Condition();
+            System.Windows.Condition isTempCondition = new System.Windows.Condition();
             isTempCondition.Binding = ColumnHeader;
             isTempCondition.Value = "Temp";
 
@@ -548,7 +542,7 @@ namespace UHPC_Control
             colNotSelectedTempTrigger.Setters.Add(makeTextBlack);
 
             MultiDataTrigger tempAnchorTrigger = new MultiDataTrigger();
-            Condition tempAnchorCondition = new Condition();
+            System.Windows.Condition tempAnchorCondition = new System.Windows.Condition();
             tempAnchorCondition.Binding = TempColumn;
             tempAnchorCondition.Value = true;
             tempAnchorTrigger.Conditions.Add(tempAnchorCondition);
@@ -595,10 +589,10 @@ namespace UHPC_Control
             colVoltTrigger.Setters.Add(makeTextBlack);
 
             MultiDataTrigger colNotSelectedVoltTrigger = new MultiDataTrigger();
-            Condition isNotSelectedCondition = new Condition();
+            System.Windows.Condition isNotSelectedCondition = new System.Windows.Condition();
             isNotSelectedCondition.Binding = IsSelected;
             isNotSelectedCondition.Value = false;
-            Condition isVoltCondition = new Condition();
+            System.Windows.Condition isVoltCondition = new System.Windows.Condition();
             isVoltCondition.Binding = ColumnHeader;
             isVoltCondition.Value = "Potential";
 
@@ -610,12 +604,12 @@ namespace UHPC_Control
 
             MultiDataTrigger voltBaseTrigger = new MultiDataTrigger();
             MultiDataTrigger voltRefTrigger = new MultiDataTrigger();
-            Condition voltBaseCondition = new Condition();
+            System.Windows.Condition voltBaseCondition = new System.Windows.Condition();
             voltBaseCondition.Binding = VoltBase;
             voltBaseCondition.Value = true;
             voltBaseTrigger.Conditions.Add(voltBaseCondition);
             voltBaseTrigger.Conditions.Add(isVoltCondition);
-            Condition voltRefCondition = new Condition();
+            System.Windows.Condition voltRefCondition = new System.Windows.Condition();
             voltRefCondition.Binding = VoltRef;
             voltRefCondition.Value = true;
             voltRefTrigger.Conditions.Add(voltRefCondition);

@@ -15,18 +15,13 @@ using UHPC_Control;
 using FirstFloor.ModernUI.Windows.Controls;
 using Newtonsoft.Json;
 using System.IO.Ports;
-using UHPC_Control.Exceptions;
 using System.Windows.Controls.Primitives;
 using System.Diagnostics;
 using Microsoft.Win32;
 using FirstFloor.ModernUI.Presentation;
 using System.Runtime.CompilerServices;
-using UHPC_Control.Comm;
 using Newtonsoft.Json.Linq;
-using UHPC_Control.Windows;
 using System.Configuration;
-using UHPC_Control.Comm.UDP;
-using UHPC_Control.Comm.TCP;
 
 namespace UHPC_Control {
     public partial class MainWindow : ModernWindow, INotifyPropertyChanged {
@@ -292,12 +287,7 @@ namespace UHPC_Control {
 
         private void BatchControl_Executed(object sender, ExecutedRoutedEventArgs e) {
             try {
-                BatchControl b = new BatchControl() {
-                    Height = 500,
-                    Width = 700,
-                    Owner = this
-                };
-                b.Show();
+                BatchControl_Click(sender, null);
             } catch (Exception ex) { LogService.WriteToErrorLog(GetType().ToString(), "BatchControl_Executed", ex.Message, ex.StackTrace); }
         }
         

@@ -12,23 +12,18 @@ using FirstFloor.ModernUI.Windows.Controls;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using SlaveService;
 using UHPC_Control.Models;
 using System.Collections.ObjectModel;
 using UHPC_Control.Services;
-using Renci.SshNet;
 using System.Runtime.Remoting;
 using Microsoft.Win32;
-using Xceed.Wpf.Toolkit;
 using System.ComponentModel.Design;
 using System.Windows.Documents;
 using System.Windows.Threading;
 using System.Windows.Resources;
-using static UHPC_Control.UserControl_NewProtocol;
 using Label = System.Windows.Controls.Label;
 using System.IO.Packaging;
 using Newtonsoft.Json.Linq;
-using UHPC_Control.Utils;
 
 namespace UHPC_Control
 {

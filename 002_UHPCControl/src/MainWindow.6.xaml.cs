@@ -1,11 +1,8 @@
-using ControlNamespace;
 using FirstFloor.ModernUI.Windows;
 using FirstFloor.ModernUI.Windows.Controls;
 using System.Collections.Generic;
 using System.ComponentModel;
 using UHPC_Control.Models;
-using UHPC_Control.Models.Data;
-using UHPC_Control.Models.Helpers;
 
 namespace UHPC_Control
 {

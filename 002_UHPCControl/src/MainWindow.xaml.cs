@@ -40,17 +40,12 @@ using UHPC_Control.DataSnapShot;
 using UHPC_Control.ExternalSocketIO;
 using UHPC_Control.Models;
 using UHPC_Control.Services;
-using UHPC_Control.Services.BatchServices;
 using UHPC_Control.Services.EISServices;
-using UHPC_Control.Services.ModbusServices;
-using UHPC_Control.Services.ModbusServices.ReadModbusServices;
 using UHPC_Control.UserControls;
 using UHPC_Control.Watlow;
 using FirstFloor.ModernUI.Presentation;
 using FirstFloor.ModernUI.Windows.Controls;
 using Newtonsoft.Json;
-using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.Toolkit.Primitives;
 using Control = System.Windows.Controls.Control;
 using DataTable = System.Data.DataTable;
 using DataGridTextColumn = FirstFloor.ModernUI.Windows.Controls.DataGridTextColumn;
@@ -412,6 +407,7 @@ namespace UHPC_Control
             // the charger and skips the charger-specific checks, so no charger is added twice.
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
             {
+                if (charger == Charger.NOT_SET) continue;
                 // Shared values between chargers
                 if (GlobalLimitsMap[charger].VoltageOperation.UpperValue == 4.6 || GlobalLimitsMap[charger].VoltageOperation.UpperValue == 4.8)
                 {
@@ -774,12 +770,11 @@ namespace UHPC_Control
                         {
                             try
                             {
-                                // Paths are joined by plain string concatenation, so both
-                                // directory settings must end in a path separator; for example
-                                // "C:\cells\" plus "ch1.csv" gives "C:\cells\ch1.csv".
+                                // Path.Combine, so a folder chosen without a trailing separator
+                                // still gives "C:\cells\ch1.csv" from "C:\cells" and "ch1.csv".
                                 return FileUtils.Copy(
-                                    cellBackupDirectory + Path.GetFileName(datafilePath),
-                                    ConfigurationModel.LoadedConfiguration.BackupDataFileLocation + Path.GetFileName(datafilePath),
+                                    Path.Combine(cellBackupDirectory, Path.GetFileName(datafilePath)),
+                                    Path.Combine(ConfigurationModel.LoadedConfiguration.BackupDataFileLocation, Path.GetFileName(datafilePath)),
                                     true
                                 ).Item1;
                             }
@@ -824,7 +819,7 @@ namespace UHPC_Control
                         this.GetType().ToString(),
                         "BackupOnceAsync",
                         "Failed to backup data for channel " + channelNumber,
-                        "Target placement: " + ConfigurationModel.LoadedConfiguration.BackupDataFileLocation + Path.GetFileName(datafilePath)
+                        "Target placement: " + Path.Combine(ConfigurationModel.LoadedConfiguration.BackupDataFileLocation, Path.GetFileName(datafilePath))
                     );
                 }
                 catch (Exception){}

@@ -114,7 +114,7 @@ namespace UHPC_Control
                     {
                         protocolStep.EISModel = protocolStepModel.TalvovioEISModel;
 
-                        if (protocolStep.EISModel.EISType == EISTypeEnum.Galvanostatic)
+                        if (protocolStep.EISModel.EISType == EIS_TYPE.Galvanostatic_EIS)
                         {
                             GalvanostaticEISModel model = protocolStep.EISModel as GalvanostaticEISModel;
                             if (model.ACCurrentUnits == "(A rms)")

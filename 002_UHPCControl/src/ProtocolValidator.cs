@@ -52,7 +52,7 @@ namespace UHPC_Control
         {
             get
             {
-                if(ProtocolValidatorState == ProtocolValdationState.Ready)
+                if(ProtocolValidatorState == ProtocolValdationState.New)
                 {
                     validate();
                 }
@@ -218,7 +218,7 @@ namespace UHPC_Control
                         }
                         else if (!string.IsNullOrEmpty(channel.EisDevice.PairedIMX8DeviceName) && EISCommunicationService.INSTANCE.IsEisDeviceModelNoInterface5000(channel.EisDevice.DeviceName))
                         {
-                            if (step.EISModel == null || step.EISModel.EISType != UHPCEISTypes.Galvanostat)
+                            if (step.EISModel == null || step.EISModel.EISType != EIS_TYPE.Galvanostatic_EIS)
                             {
                                 this.errors.AppendLine("Only Galvanostatic EIS Type is supported for the Interface 5000 paired with IMX8.");
                                 return true;

@@ -1,5 +1,4 @@
 using UHPC_Control.Models;
-using UHPC_Control.Registries;
 using UHPC_Control.Services;
 
 namespace UHPC_Control

@@ -372,7 +372,7 @@ namespace UHPC_Control
             }
         }
 
-        internal void FillTripMeasurement(Measurement M1,ref Measurement M2, double VTrip, double RunStartTime, double StepStartTime)
+        internal void FillTripMeasurement(Measurement M1,out Measurement M2, double VTrip, double RunStartTime, double StepStartTime)
         {
             double Xval = this.CalculateXValue(VTrip);
             if(double.IsNaN(Xval))
@@ -392,7 +392,7 @@ namespace UHPC_Control
             M2.stepPosition = StepPosition.Trip;
         }
 
-        internal void FillStepTimeTripMeasurement(Measurement M1, ref Measurement M2, double StepTrip, double RunStartTime)
+        internal void FillStepTimeTripMeasurement(Measurement M1, out Measurement M2, double StepTrip, double RunStartTime)
         {
             double Xval = this.CalculateXValue(StepTrip);
             if (double.IsNaN(Xval))
@@ -411,7 +411,7 @@ namespace UHPC_Control
             M2.stepPosition = StepPosition.Trip;
         }
 
-        internal void FillStepCapTripMeasurement(Measurement M1, ref Measurement M2, double CapTrip, double RunStartTime, double StepStartTime, double stepStartCapacity, bool isDischarging)
+        internal void FillStepCapTripMeasurement(Measurement M1, out Measurement M2, double CapTrip, double RunStartTime, double StepStartTime, double stepStartCapacity, bool isDischarging)
         {
             double Xval = this.CalculateXValue(CapTrip);
             if (double.IsNaN(Xval))
@@ -430,7 +430,7 @@ namespace UHPC_Control
             M2.stepPosition = StepPosition.Trip;
         }
 
-        internal void FillCumulativeCapTripMeasurement(Measurement M1, ref Measurement M2, double CapTrip, double RunStartTime, double StepStartTime, double stepStartCapacity, bool isDischarging)
+        internal void FillCumulativeCapTripMeasurement(Measurement M1, out Measurement M2, double CapTrip, double RunStartTime, double StepStartTime, double stepStartCapacity, bool isDischarging)
         {
             double Xval = this.CalculateXValue(CapTrip);
             if (double.IsNaN(Xval))

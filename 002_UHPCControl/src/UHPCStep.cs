@@ -6,7 +6,6 @@ using System.Windows;
 using UHPC_Control.Models;
 using UHPC_Control.Services;
 using UHPC_Control.Utilites;
-using UHPC_Control.Windows;
 
 namespace UHPC_Control
 {
@@ -318,7 +317,7 @@ namespace UHPC_Control
                     var currentUnits = HelperMethods.ConvertStringToIUnits(protocolStep.CurrentUnitSelected);
                     var settingCurrent = 0.0;
 
-                    if (!HelperMethods.TryParseStringExpression(protocolStep.Current, out settingCurrent, MyChannel.CustomVariables))
+                    if (!HelperMethods.TryParseStringExpression(protocolStep.Current, ref settingCurrent, MyChannel.CustomVariables))
                     {
                         var error = "Parsing current error for protocol step " + protocolStep.StepNumber + " of type control label: " + protocolStep.ControlLabel + ". On Channel: " + MyChannel.ChannelNumber;
                         LogService.SendErrorMessage(MyChannel.masterController.GetSystemName(), error);
@@ -327,7 +326,7 @@ namespace UHPC_Control
                     }
                     var settingVoltage = 0.0;
 
-                    if (!HelperMethods.TryParseStringExpression(protocolStep.Voltage, out settingVoltage, MyChannel.CustomVariables))
+                    if (!HelperMethods.TryParseStringExpression(protocolStep.Voltage, ref settingVoltage, MyChannel.CustomVariables))
                     {
                         var error = "Parsing voltage error for protocol step " + protocolStep.StepNumber + " of type control label: " + protocolStep.ControlLabel + ". On Channel: " + MyChannel.ChannelNumber;
                         LogService.SendErrorMessage(MyChannel.masterController.GetSystemName(), error);
@@ -419,7 +418,7 @@ namespace UHPC_Control
                         return false;
                     }
                     var settemp = 0.0;
-                    if (!HelperMethods.TryParseStringExpression(protocolStep.TemperatureTarget, out settemp, MyChannel.CustomVariables))
+                    if (!HelperMethods.TryParseStringExpression(protocolStep.TemperatureTarget, ref settemp, MyChannel.CustomVariables))
                     {
                         var error = "Parsing set temperature target error for protocol step " + protocolStep.StepNumber + " of type control label: " + protocolStep.ControlLabel + ". On Channel: " + MyChannel.ChannelNumber;
                         LogService.SendErrorMessage(MyChannel.masterController.GetSystemName(), error);
@@ -722,7 +721,7 @@ namespace UHPC_Control
                             }
                             var targetValue = 0.0;
 
-                            if (!HelperMethods.TryParseStringExpression(conditionStatement.RightSideCondition, out targetValue, MyChannel.CustomVariables))
+                            if (!HelperMethods.TryParseStringExpression(conditionStatement.RightSideCondition, ref targetValue, MyChannel.CustomVariables))
                             {
                                 if (!HasDisplayedParsingExpressionError)
                                 {

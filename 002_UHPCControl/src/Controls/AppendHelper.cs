@@ -1,8 +1,6 @@
 using FirstFloor.ModernUI.Windows.Controls;
 using MathNet.Numerics;
-using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
-using Renci.SshNet;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

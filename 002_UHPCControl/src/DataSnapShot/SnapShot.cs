@@ -10,7 +10,6 @@ using UHPC_Control.Services;
 using Newtonsoft.Json;
 using System.Collections.ObjectModel;
 using UHPC_Control.Models;
-using UHPC_Control.Models.Helpers;
 using System.Windows.Media;
 using UHPC_Control.Controls;
 using System.Text;

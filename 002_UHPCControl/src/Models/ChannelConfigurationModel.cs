@@ -134,6 +134,7 @@ namespace UHPC_Control.Models
         {
             foreach (Charger c in Enum.GetValues(typeof(Charger)))
             {
+                if (c == Charger.NOT_SET) continue;
                 switch (limitLevel)
                 {
                     case LimitLevel.SYSTEM:

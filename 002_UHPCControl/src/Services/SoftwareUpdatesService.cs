@@ -10,7 +10,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using UHPC_Control.UserControls;
-using UHPC_Control.Windows;
 using Timer = System.Timers.Timer;
 
 namespace UHPC_Control.Services
@@ -234,6 +233,13 @@ namespace UHPC_Control.Services
                     return;
                 }
 
+                ClientInfoView clientInfoView = new ClientInfoView();
+                clientInfoView.ShowDialog();
+                if (clientInfoView.IsCancelled)
+                {
+                    return;
+                }
+
                 if (!Directory.Exists(GlobalData.DefaultSoftwareUpdatesDownloadDirectory))
                 {
                     Directory.CreateDirectory(GlobalData.DefaultSoftwareUpdatesDownloadDirectory);
@@ -253,7 +259,7 @@ namespace UHPC_Control.Services
                     buttons.Add("Yes");
                     buttons.Add("No");
                     int res = DialogUtils.ShowInFolderPopup("The file " + fileName + " already exists. Would you like to replace it?",folderName, GlobalData.DefaultSoftwareUpdatesDownloadDirectory, buttons );
-                    if(res == -1 || res == 1)
+                    if(res != 0)
                     {
                         return;
                     }
@@ -282,7 +288,7 @@ namespace UHPC_Control.Services
         {
             if (e.Cancelled || e.Error != null)
             {
-                LogService.WriteToErrorLog(GetType().ToString(), "DownloadCompletedEvent", "Exception occurred while downloading updates. " + e.Error.Message, e.Error.StackTrace);
+                LogService.WriteToErrorLog(GetType().ToString(), "DownloadCompletedEvent", "Exception occurred while downloading updates. " + e.Error?.Message, e.Error?.StackTrace);
                 ShowUpdateFailedDialog();
                 return;
             }

@@ -45,9 +45,9 @@ namespace UHPC_Control.Services
                         if (!activeChannel.UUID.Equals(channel.UUID) && !string.IsNullOrEmpty(activeChannel.DataFileName) && activeChannel.DataFileName.Equals(absolutePath))
                         {
                             bool triggerDataFileReset = false;
-                            if (parentCaller == ParentCaller.INDIVIDUAL || parentCaller == ParentCaller.SNAPSHOT)
+                            if (parentCaller == ParentCaller.APP || parentCaller == ParentCaller.SNAPSHOT)
                             {
-                                triggerDataFileReset = !activeChannel.IsRunningOrSuspended && DialogUtils.ShowModernDialogWithYesAndNo(activeChannel.dataFileNameNoPath + " is already assigned to channel: " + activeChannel.ChannelNumber + ". That channel is not running, would you like to re-assign the datafile to channel " + channel.ChannelNumber + " instead?",this);
+                                triggerDataFileReset = !activeChannel.IsRunningOrSuspended && DialogUtils.ShowModernDialogWithYesAndNo(activeChannel.DataFileNameNoPath + " is already assigned to channel: " + activeChannel.ChannelNumber + ". That channel is not running, would you like to re-assign the datafile to channel " + channel.ChannelNumber + " instead?",this);
                             }
          
                             
@@ -144,7 +144,7 @@ namespace UHPC_Control.Services
             }
 
             bool triggerError = false;
-            bool triggerWarningBox = pc == ParentCaller.BATCH || pc == ParentCaller.INDIVIDUAL;
+            bool triggerWarningBox = pc == ParentCaller.BATCH || pc == ParentCaller.APP;
             string minimumSupportedChargerReading = string.Empty;
             foreach (ProtocolValidator validator in protocolValidatorList)
             {
@@ -181,7 +181,7 @@ namespace UHPC_Control.Services
             {
                 return;
             }
-            else if ((pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH) && !ConfigurationModel.LoadedConfiguration.WarnTwentyAmpChargeDischargeMissingRest)
+            else if ((pc == ParentCaller.APP || pc == ParentCaller.BATCH) && !ConfigurationModel.LoadedConfiguration.WarnTwentyAmpChargeDischargeMissingRest)
             {
                 return;
             }
@@ -202,7 +202,7 @@ namespace UHPC_Control.Services
                             "UHPC Control will automatically add delays without a rest step added, but data will not be recorded during these delays." +
                             "UHPC Control is currently configured to mark this protocol as invalid in this situation for API commands to ensure preferred data collection and test control. This can be changed in Settings -> System Configuration -> Features -> Configure API Communications -> Force 20A rest between Charge/Discharge.");
                     } 
-                    else if (pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH)
+                    else if (pc == ParentCaller.APP || pc == ParentCaller.BATCH)
                     {
                         anyErrorsTriggered = true;
                         break;
@@ -210,7 +210,7 @@ namespace UHPC_Control.Services
                 }
             }
 
-            if (anyErrorsTriggered && (pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH))
+            if (anyErrorsTriggered && (pc == ParentCaller.APP || pc == ParentCaller.BATCH))
             {
                 var remindMeAgain = DialogUtils.getModernErrorDialogWithRemindMeAgain("A rest step between charge and discharge on the 20A system is recommended for hardware longevity and test accuracy. "
                     + "Recommended durations are: 2 seconds from Charge to Discharge, and 10 seconds from Discharge to Charge.\r\n"
@@ -493,7 +493,7 @@ namespace UHPC_Control.Services
                 return string.Empty;
             }
 
-            if ((pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH) && !ConfigurationModel.LoadedConfiguration.ShowMassWarning && !ConfigurationModel.LoadedConfiguration.ShowCapacityWarning)
+            if ((pc == ParentCaller.APP || pc == ParentCaller.BATCH) && !ConfigurationModel.LoadedConfiguration.ShowMassWarning && !ConfigurationModel.LoadedConfiguration.ShowCapacityWarning)
             {
                 return string.Empty;
             }
@@ -521,7 +521,7 @@ namespace UHPC_Control.Services
             }
 
             // pc = Parent Caller
-            if (pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH)
+            if (pc == ParentCaller.APP || pc == ParentCaller.BATCH)
             {
                 if (GlobalData.SnoozeUserCapacityWarning || !ConfigurationModel.LoadedConfiguration.ShowCapacityWarning)
                 {
@@ -569,7 +569,7 @@ namespace UHPC_Control.Services
 
             }
 
-            if (pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH)
+            if (pc == ParentCaller.APP || pc == ParentCaller.BATCH)
             {
                 bool isSnoozed = false;
 
@@ -666,7 +666,7 @@ namespace UHPC_Control.Services
                 return string.Empty;
             }
 
-            if (pc == ParentCaller.INDIVIDUAL || pc == ParentCaller.BATCH)
+            if (pc == ParentCaller.APP || pc == ParentCaller.BATCH)
             {
                 if (warningTriggered && didUserConfirm("Warning: Files containing data will be overwriten.  Would you like to continue?"))
                 {

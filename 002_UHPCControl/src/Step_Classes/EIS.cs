@@ -1,10 +1,8 @@
-using UHPC_Control.Forms;
 using UHPC_Control.Services;
 using UHPC_Control.Services.EISServices;
 using UHPC_Control.Utilites;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using static UHPC_Control.Step_Classes.IV;
 using UHPC_Control.Models;
 
 namespace UHPC_Control.Step_Classes

@@ -279,7 +279,7 @@ namespace UHPC_Control.UserControls
         /// </summary>
         private bool ReadDefaultSave() {
             var returnValue = FileUtils.ReadAllText(@PlotSaveDefaultsFileLocation);
-			if(returnValue.Item2 == FileActionState.Success) {
+			if(returnValue.Item2 == FileActionState.SUCCESS) {
                 var readLines = returnValue.Item1.Split('\n');
                 foreach (string str in readLines) {
                     // Skips empty pieces, such as the one after a final newline.
@@ -569,7 +569,13 @@ namespace UHPC_Control.UserControls
 
                     var UHPCData = new UHPCFileDataModel();
                     // The worker is handed on so reading can use it as well.
-                    UHPCData.ReadUHPCFile(FilePath, backgroundWorker);
+                    if (UHPCData.ReadUHPCFile(FilePath, backgroundWorker) != UHPCFileDataModel.FileLoadStatus.OK) {
+                        // A cancelled read ends the run; a file that cannot be read gets no output files.
+                        if (backgroundWorker.CancellationPending) return false;
+                        LogService.WriteToErrorLog(this.GetType().ToString(), "GenerateFiles", "Unable to read data file, no files written for it", FilePath);
+                        errorString += (errorString == string.Empty ? "Unable to read " : ", ") + Path.GetFileName(FilePath);
+                        continue;
+                    }
                     // Each output begins with the data file's name and the prefix. With prefix
                     // "PlotData", a file named cell7 gives outputs starting "cell7-PlotData".
                     var newFilePath = fileDirectory + UHPCData.getFileName() + "-" + chosenFilePrefix;

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using UHPC_Control.Models.PlotModels;
 using UHPC_Control.Services;
 using FirstFloor.ModernUI.Windows.Controls;
-using FirstFloor.ModernUI.Windows.Navigation;
 using MathNet.Numerics.LinearAlgebra.Complex;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Windows;
-using Xceed.Wpf.Toolkit;
 
 namespace UHPC_Control.UserControls
 {

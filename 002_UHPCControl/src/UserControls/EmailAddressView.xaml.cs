@@ -5,7 +5,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
-using static UHPC_Control.Helpers.HelperMethods;
+using static UHPC_Control.HelperMethods;
 
 namespace UHPC_Control.UserControls
 {

@@ -16,7 +16,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using UHPC_Control.Services;
-using static UHPC_Control.Helpers.HelperMethods;
+using static UHPC_Control.HelperMethods;
 
 namespace UHPC_Control.UserControls
 {

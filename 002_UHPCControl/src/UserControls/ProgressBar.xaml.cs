@@ -8,15 +8,13 @@
  */
 using FirstFloor.ModernUI.Presentation;
 using FirstFloor.ModernUI.Windows.Controls;
-using Renci.SshNet.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using Xceed.Wpf.Toolkit;
-using static UHPC_Control.Helpers.HelperMethods;
+using static UHPC_Control.HelperMethods;
 
 namespace UHPC_Control.UserControls
 {

@@ -138,7 +138,7 @@ namespace UHPC_Control.Watlow
 
                     if (ChannelControlService.INSTANCE.AreActionsPending())
                     {
-                        return; // return early and check back next pass
+                        continue; // skip this chamber and check back next pass
                     }
 
                     // Check if any channels mismatch their target temperature 
@@ -165,7 +165,7 @@ namespace UHPC_Control.Watlow
                         }
 
                         // Check if set values do not match other channel's temperature
-                        if (chamberToSocketConnectionMap[chamberName].GetSetPointTemperature() == runningTemp)
+                        if (chamberToSocketConnectionMap[chamberName].GetSetPointTemperature() == (float)runningTemp)
                         {
                             foreach (Channel blockedChannel in blockedChannels)
                             {
@@ -302,6 +302,7 @@ namespace UHPC_Control.Watlow
                 if (!chamberToIPAddressMap.ContainsKey(chamberName))
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "ConnectToChamber", "Unable to connect to chamber. Chamber name not found in configuration file.", null);
+                    return;
                 }
                 if (!chamberToSocketConnectionMap.ContainsKey(chamberName))
                 {

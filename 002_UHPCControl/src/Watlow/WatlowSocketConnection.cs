@@ -267,6 +267,7 @@ namespace UHPC_Control.Watlow
                     CreateConnection();
                     if (this.client != null && this.client.Connected)
                     {
+                        this.numberOfConnectionErrors = 0;
                         SetTemperatureUnitsToC();
                     }
                     break;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Media;
-using UHPC_Control.Pages;
 using UHPC_Control.Services;
 
 namespace UHPC_Control.Controls.LinkedTemperature

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
-using UHPC_Control.Pages;
 using UHPC_Control.Services;
 
 namespace UHPC_Control.Controls.LinkedVoltage

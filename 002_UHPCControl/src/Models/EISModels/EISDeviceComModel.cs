@@ -3,11 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Threading;
-using UHPC_Control.Models.ConfigurationModels;
 using UHPC_Control.Services;
-using UHPC_Control.UI.Pages;
-using UHPC_Control.UI.Parts;
-using UHPC_Control.ViewModels;
 
 namespace UHPC_Control.Models.EISModels
 {
@@ -225,6 +221,66 @@ namespace UHPC_Control.Models.EISModels
                 Thread.Sleep(1000);
             }
         }
+
+        /// <summary>
+        /// Takes the EIS step of a channel on this device: sets up the instrument for the model's
+        /// sweep, writes the .dta header to model.OutputFile and measures the first frequency; each
+        /// point then comes back through ReadZ_OnDataDone.
+        /// </summary>
+        public void Connect(ITalvovioEISModel model, Channel channel, int line)
+        {
+            try
+            {
+                this.TalvovioEISModel = model;
+                this.uhpcChannel = channel;
+                this.LineNumber = line;
+                this.AbsoluteFilePath = model.OutputFile;
+                this.ChannelNumber = channel.EisDevice.EISChannelNumber + 1; // 0 = not set; the multiplexer takes ChannelNumber - 1
+                if (!IsConnected)
+                {
+                    OpenConnection();
+                    WaitForConnection();
+                }
+                OpenMultiplexerConnection();
+                for (int i = 50; (i > 0) && !IsIMX8ConnectedIfConfigured; i--)
+                {
+                    Thread.Sleep(100);
+                }
+                if (!IsConnected || !IsIMX8ConnectedIfConfigured)
+                {
+                    LogService.WriteToErrorLog(this.GetType().ToString(), nameof(this.Connect), "EIS device " + DeviceName + " is not connected.", PairedIMX8DeviceName);
+                    Cleanup(EIS_STEP_STATUS.FAILED);
+                    return;
+                }
+
+                double channelCapacity;
+                double.TryParse(channel.Cap, out channelCapacity);
+                SelectedUnitsToExpectedUnits(channelCapacity);
+                InitializeDataTable();
+                if (!SetReadZ() || !SetEisTypeSpecficValues() || !WriteHeaders())
+                {
+                    Cleanup();
+                    return;
+                }
+                ReadZ.OnDataDone += ReadZ_OnDataDone;
+                ReadZ.OnDataAvailable += ReadZ_OnDataAvailable;
+
+                MaxPoints = CheckEISPoints((float)model.InitialFrequency, (float)model.FinalFrequency);
+                LogIncrement = (float)((model.InitialFrequency > model.FinalFrequency ? -1.0 : 1.0) / model.PointsToDecade);
+                CurrentPoint = 0;
+                CurrentFrequency = (float)model.InitialFrequency;
+                StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
+                retries = 10;
+                uhpcChannel.step.EisStepStatus = EIS_STEP_STATUS.CONNECTED;
+                ReadZ.Measure(CurrentFrequency, Sac);
+            }
+            catch (Exception ex)
+            {
+                LogService.WriteToErrorLog(this.GetType().ToString(), nameof(this.Connect), ex.Message, ex.StackTrace);
+                Cleanup(EIS_STEP_STATUS.FAILED);
+            }
+        }
+
         private bool SetEisTypeSpecficValues()
         {
             try
@@ -413,7 +469,7 @@ namespace UHPC_Control.Models.EISModels
                 }
                 switch (Status)
                 {
-                    case TalvaRo.gcREADZSTATUS.ReadzOk:
+                    case TalvaRo.gcREADZSTATUS.ReadZStatusOk:
                         if (writer == null || writer.BaseStream == null)
                         {
                             LogService.WriteToErrorLog(this.GetType().ToString(), nameof(this.ReadZ_OnDataDone), "Writer is closed", String.Empty);
@@ -453,8 +509,8 @@ namespace UHPC_Control.Models.EISModels
                             return;
                         }
                         break;
-                    case TalvaRo.gcREADZSTATUS.ReadzWait:
-                    case TalvaRo.gcREADZSTATUS.ReadzRange:
+                    case TalvaRo.gcREADZSTATUS.ReadZStatusRetry:
+                    case TalvaRo.gcREADZSTATUS.ReadZStatusError:
                         if (retries > 0)
                         {
                             retries--;

@@ -8,7 +8,6 @@
  * auto-properties, but the two current units notify like the other settings.
  */
 using System.Runtime.CompilerServices;
-using UHPC_Control.MVVM.Model;
 
 namespace UHPC_Control.Models.EISModels
 {

@@ -8,7 +8,6 @@
  * object, so the copy matches the source field for field.
  */
 using System.Runtime.CompilerServices;
-using UHPC_Control.MVVM.Model;
 
 namespace UHPC_Control.Models.EISModels
 {

@@ -9,7 +9,6 @@
  */
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
-using UHPC_Control.MVVM.Model;
 
 namespace UHPC_Control.Models.EISModels
 {

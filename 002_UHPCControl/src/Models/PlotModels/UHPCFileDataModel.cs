@@ -1328,6 +1328,7 @@ namespace UHPC_Control.Models.PlotModels
             double Lastv = 0;
             int MySwitch = 0;
             bool chamberTemperatureRead = false;
+            int chamberTemperatureColumn = 16;
             bool isDischarging = false;
             int numRead = 0;
             double sumChLast = 0;
@@ -1447,6 +1448,8 @@ namespace UHPC_Control.Models.PlotModels
                 if(!chamberTemperatureRead && ST.Contains("Chamber Temperature"))
                 {
                     chamberTemperatureRead = true;
+                    // Files from 2.16 on hold the custom variables before it (column 17, not 16).
+                    chamberTemperatureColumn = Array.FindIndex(ST.Split(','), column => column.Contains("Chamber Temperature"));
                 }
 
                 int streamLength = int.Parse(SR.BaseStream.Length.ToString());
@@ -1563,9 +1566,9 @@ namespace UHPC_Control.Models.PlotModels
                                     RawColumns[(int)RawUHPCColumns.cycler_counter_Ah].AddData(Convert.ToDouble(SArr[8]));
                                     RawColumns[(int)RawUHPCColumns.s2].AddData(Convert.ToDouble(SArr[9]));
 
-                                    if (chamberTemperatureRead == true && SArr.Length >= 17 && SArr[16] != null)
+                                    if (chamberTemperatureRead == true && SArr.Length > chamberTemperatureColumn && !string.IsNullOrEmpty(SArr[chamberTemperatureColumn]))
                                     {
-                                        RawColumns[(int)RawUHPCColumns.temp_c].AddData(Convert.ToDouble(SArr[16]));
+                                        RawColumns[(int)RawUHPCColumns.temp_c].AddData(Convert.ToDouble(SArr[chamberTemperatureColumn]));
                                     }
                                     else
                                     {

@@ -193,9 +193,9 @@ namespace UHPC_Control.Services.EISServices
                         {
                             if(eisDevice.uhpcChannel != null)
                             {
-                                if(eisDevice.uhpcChannel?.step?.EisStepStatus == Services.EIS_STEP_STATUS.CONNECTED)
+                                if(eisDevice.uhpcChannel?.step?.EisStepStatus == EIS_STEP_STATUS.CONNECTED)
                                 {
-                                    eisDevice.Cleanup(Services.EIS_STEP_STATUS.FAILED);
+                                    eisDevice.Cleanup(EIS_STEP_STATUS.FAILED);
                                 }
                             }
                         }
@@ -232,7 +232,7 @@ namespace UHPC_Control.Services.EISServices
                     var uhpcChannel = GetChannel(model.ChannelUUID);
 
                     // check whether this channel exists and is running
-                    if (uhpcChannel == null || !uhpcChannel.IsRunning)
+                    if (uhpcChannel == null || !uhpcChannel.IsRunning || uhpcChannel.step?.EisStepStatus != EIS_STEP_STATUS.NEW)
                     {
                         continue;
                     }

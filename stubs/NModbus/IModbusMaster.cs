@@ -1,0 +1,13 @@
+/*
+ * Stand-in for NModbus.IModbusMaster (the NModbus library is not served by the package registries
+ * here), with the members UHPC Control calls (Watlow/WatlowSocketConnection.cs).
+ */
+namespace NModbus
+{
+    public interface IModbusMaster
+    {
+        ushort[] ReadHoldingRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints);
+
+        void WriteMultipleRegisters(byte slaveAddress, ushort startAddress, ushort[] data);
+    }
+}
