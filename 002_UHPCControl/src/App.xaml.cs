@@ -31,12 +31,10 @@ namespace UHPC_Control
         /// </summary>
         private const string SingleInstanceName = "UHPC_Control_SingleInstance";
         /// <summary>
-        /// RunImmediateBackupAsync copies a data file this long after it is asked to, so a request
-        /// within this time of the last one for the same channel is covered by that copy.
+        /// One queue per channel for its copy of the data file in the controller's cell backup
+        /// folder, the copy that MainWindow's backups take to BackupDataFileLocation.
         /// </summary>
-        private static readonly TimeSpan BackupRequestInterval = TimeSpan.FromSeconds(5);
-
-        private static readonly ConcurrentDictionary<Channel, DateTime> lastBackupRequests = new ConcurrentDictionary<Channel, DateTime>();
+        private static readonly ConcurrentDictionary<Channel, FileQueue> cellBackupFiles = new ConcurrentDictionary<Channel, FileQueue>();
         /// <summary>
         /// Held for the life of the process; the system releases it when the process ends.
         /// </summary>
@@ -181,26 +179,27 @@ namespace UHPC_Control
         }
 
         /// <summary>
-        /// Called with each reading while ConfigurationModel.SevenDayBackup is on: asks the main
-        /// window for an immediate backup of the channel's data file, at most once per
-        /// BackupRequestInterval for a channel.
+        /// Called with each reading while ConfigurationModel.SevenDayBackup is on: appends the
+        /// reading to the channel's copy of its data file in the controller's cell backup folder.
+        /// A new data file's copy starts as a copy of the data file, so it holds the header.
         /// </summary>
         public static void AddToBackup(BackupDataModel backupData)
         {
             try
             {
-                if (UHPC_Control.MainWindow.INSTANCE == null || backupData == null || backupData.channel == null)
+                Channel channel = backupData.channel;
+                string backupFile = Path.Combine(channel.masterController.cellBackupDirectory, Path.GetFileName(channel.DataFileName));
+                FileQueue queue = cellBackupFiles.GetOrAdd(channel, c => new FileQueue(1000, c));
+                if (queue.FileName != backupFile)
                 {
-                    return;
+                    Directory.CreateDirectory(channel.masterController.cellBackupDirectory);
+                    if (File.Exists(channel.DataFileName))
+                    {
+                        File.Copy(channel.DataFileName, backupFile, true);
+                    }
+                    queue.AssignFileName(backupFile);
                 }
-                DateTime now = DateTime.Now;
-                DateTime lastRequest;
-                if (lastBackupRequests.TryGetValue(backupData.channel, out lastRequest) && now - lastRequest < BackupRequestInterval)
-                {
-                    return;
-                }
-                lastBackupRequests[backupData.channel] = now;
-                UHPC_Control.MainWindow.INSTANCE.RunImmediateBackupAsync(backupData.channel.masterController, backupData.channel);
+                queue.AddData(backupData.measurement.ToString(), true);
             }
             catch (Exception ex)
             {

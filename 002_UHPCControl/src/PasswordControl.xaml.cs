@@ -1,8 +1,8 @@
 /*
  * Asks for a password and grants the role that password belongs to; isUserAuthorized then checks
  * that role against the role list of the permission asked for (GlobalData.valid...Roles). The
- * role passwords are not in this program's files, so the table of role passwords is empty: no
- * password grants a role, the role stays None and every permission is refused.
+ * only role password this program holds is the negative-voltages one (GlobalData); any other
+ * password grants no role, and every permission of role None is refused.
  */
 using System.Collections.Generic;
 using System.Windows;
@@ -14,7 +14,10 @@ namespace UHPC_Control
     /// </summary>
     public partial class PasswordControl : Window
     {
-        private static readonly Dictionary<string, UserRole> rolePasswords = new Dictionary<string, UserRole>();
+        private static readonly Dictionary<string, UserRole> rolePasswords = new Dictionary<string, UserRole>
+        {
+            { GlobalData.negativeVoltagesPassword, UserRole.NegativeVoltages }
+        };
 
         private UserRole userRole = UserRole.None;
 

@@ -231,7 +231,7 @@ namespace UHPC_Control.Models.EISModels
         {
             try
             {
-                this.TalvovioEISModel = model;
+                this.TalvovioEISModel = model.Copy(); // converted to the instrument's units below, the protocol step keeps what the user wrote
                 this.uhpcChannel = channel;
                 this.LineNumber = line;
                 this.AbsoluteFilePath = model.OutputFile;

@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using NModbus;
+using UHPC_Control;
+using UHPC_Control.Models;
+using UHPC_Control.Services;
+using UHPC_Control.Watlow;
+using Xunit;
+
+namespace UHPCControl.Tests
+{
+    /// <summary>
+    /// Thermal chambers against the chamber stand-in (stubs/ChamberDevice, copied beside the test
+    /// assembly), started here as processes on loopback addresses at port 502. Each change is seen
+    /// in the stand-in's registers, read through a second Modbus connection.
+    ///
+    /// WatlowConnectionManager.Init and ConfigurationChanged end by refreshing the main window's
+    /// chamber menu (MainWindow.INSTANCE), and where WPF is missing (Mono here) a method that names
+    /// MainWindow cannot be compiled. The test therefore takes the steps those two methods take
+    /// before that call (fill the chamber-to-address map, ConnectToChamber / UpdateConnections)
+    /// and runs the 5 s timer's handler UpdateChamberTemperature itself; these are private and
+    /// reached by reflection. DetectWatlowView is WPF: its work is the WatlowSocketConnection and
+    /// WatlowConnectionManager calls driven here.
+    /// </summary>
+    public class ChamberTests : IDisposable
+    {
+        private const string ChamberIp = "127.0.0.81";
+        private const string LateChamberIp = "127.0.0.82";
+        private const string ChamberAIp = "127.0.0.85";
+        private const string ChamberBIp = "127.0.0.86";
+        // nothing listens there: the channels only need a controller object
+        private const string ControllerIp = "127.0.0.87";
+        private const ushort UnitsRegister = 2510;
+        private const ushort SetPointRegister = 202;
+
+        private readonly List<Process> devices = new List<Process>();
+        private readonly List<TcpClient> observerClients = new List<TcpClient>();
+        private readonly List<WatlowSocketConnection> connections = new List<WatlowSocketConnection>();
+        private readonly ConfigurationModel originalConfiguration = ConfigurationModel.LoadedConfiguration;
+        private MasterController masterController;
+        private bool configurationChanged;
+
+        private static WatlowConnectionManager Manager => WatlowConnectionManager.INSTANCE;
+
+        #region Helpers
+
+        private void StartChamber(string ip, uint serialNumber)
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ChamberDevice.exe");
+            string args = ip + " 502 " + serialNumber;
+            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+            ProcessStartInfo startInfo = new ProcessStartInfo(unix ? "mono" : exe, unix ? "\"" + exe + "\" " + args : args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                CreateNoWindow = true
+            };
+            ConcurrentQueue<string> output = new ConcurrentQueue<string>();
+            Process device = Process.Start(startInfo);
+            devices.Add(device);
+            device.OutputDataReceived += (s, e) => { if (e.Data != null) output.Enqueue(e.Data); };
+            device.BeginOutputReadLine();
+            Assert.True(WaitFor(() => output.Any(l => l.Contains("listening")), 10), "chamber stand-in did not start on " + ip);
+        }
+
+        /// <summary>
+        /// A second, independent Modbus connection to the stand-in.
+        /// </summary>
+        private IModbusMaster Observer(string ip)
+        {
+            TcpClient client = new TcpClient(ip, 502);
+            observerClients.Add(client);
+            return new ModbusFactory().CreateMaster(client);
+        }
+
+        private static ushort ReadWord(IModbusMaster observer, ushort register)
+        {
+            return observer.ReadHoldingRegisters(1, register, 1)[0];
+        }
+
+        private static float ReadFloat(IModbusMaster observer, ushort register)
+        {
+            ushort[] words = observer.ReadHoldingRegisters(1, register, 2);
+            return BitConverter.ToSingle(BitConverter.GetBytes(((uint)words[1] << 16) | words[0]), 0);
+        }
+
+        private static bool WaitFor(Func<bool> condition, double seconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(100);
+            }
+            return condition();
+        }
+
+        private static object Private(object target, string field)
+        {
+            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static void CallPrivate(string method, params object[] args)
+        {
+            typeof(WatlowConnectionManager).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Manager, args);
+        }
+
+        private static ConcurrentDictionary<string, string> ChamberToIPAddressMap => (ConcurrentDictionary<string, string>)Private(Manager, "chamberToIPAddressMap");
+
+        private static ConcurrentDictionary<string, WatlowSocketConnection> ChamberToSocketConnectionMap => (ConcurrentDictionary<string, WatlowSocketConnection>)Private(Manager, "chamberToSocketConnectionMap");
+
+        /// <summary>
+        /// What Init does before it refreshes the window: every configured chamber is connected.
+        /// </summary>
+        private static void InitWithoutWindow()
+        {
+            foreach (KeyValuePair<string, WatlowInfo> chamber in ConfigurationModel.LoadedConfiguration.ChamberToWatlowInfoMap)
+            {
+                ChamberToIPAddressMap.TryAdd(chamber.Key, chamber.Value.IpAddress.Trim());
+            }
+            foreach (string chamberName in ChamberToIPAddressMap.Keys)
+            {
+                CallPrivate("ConnectToChamber", chamberName);
+            }
+        }
+
+        /// <summary>
+        /// What ConfigurationChanged does before it refreshes the window.
+        /// </summary>
+        private static void ConfigurationChangedWithoutWindow(Dictionary<string, WatlowInfo> chambersToWatlowInfoMap)
+        {
+            ChamberToIPAddressMap.Clear();
+            foreach (string chamberName in chambersToWatlowInfoMap.Keys)
+            {
+                ChamberToIPAddressMap.TryAdd(chamberName, chambersToWatlowInfoMap[chamberName].IpAddress.Trim());
+            }
+            CallPrivate("UpdateConnections");
+        }
+
+        /// <summary>
+        /// One tick of the 5 s chamber timer.
+        /// </summary>
+        private static void Tick()
+        {
+            CallPrivate("UpdateChamberTemperature", null, null);
+        }
+
+        private static void StartSetTemperatureStep(Channel channel, double target, bool waiting)
+        {
+            UHPC_Control.SetTemperature step = new UHPC_Control.SetTemperature(channel, null) { ActualTemperatureTarget = target };
+            channel.step = step;
+            step.WaitingForSetTemperature = waiting;
+            channel.StepTypeNum = StepType.SetTemperature;
+            channel.MyStatus = ChannelStatus.Running;
+        }
+
+        #endregion
+
+        [Fact]
+        public void SocketConnectionSetsUnitsReadsWritesAndResets()
+        {
+            StartChamber(ChamberIp, 4242);
+            IModbusMaster observer = Observer(ChamberIp);
+            Assert.Equal(30, ReadWord(observer, UnitsRegister)); // the stand-in starts in Fahrenheit
+
+            // connect: the units are set to Celsius
+            WatlowSocketConnection connection = new WatlowSocketConnection(ChamberIp);
+            connections.Add(connection);
+            connection.TryConnect();
+            Assert.True(connection.IsConnected());
+            Assert.Equal(15, ReadWord(observer, UnitsRegister));
+            Assert.Equal(0, ReadWord(observer, UnitsRegister + 1));
+            Assert.Equal("°C", connection.GetWatlowCommunicationUnits());
+            Assert.Equal(4242, connection.GetWatlowSerialNumber());
+
+            // the temperature, at ambient
+            Assert.InRange(connection.GetCurrentTemperature(), 22.5f, 23.5f);
+
+            // a set point, read back on both connections; the temperature eases toward it
+            Assert.True(connection.SetTemperature(40.5f));
+            Assert.Equal(40.5f, connection.GetSetPointTemperature());
+            Assert.Equal(40.5f, ReadFloat(observer, SetPointRegister));
+            Assert.True(WaitFor(() => connection.GetCurrentTemperature() > 24, 5), "temperature does not follow the set point");
+
+            // reset to the delivery defaults of a standard chamber
+            observer.WriteMultipleRegisters(1, UnitsRegister, new ushort[] { 30 });
+            Assert.True(connection.SetDefaultValues(true));
+            Assert.Equal(15, ReadWord(observer, UnitsRegister));
+            Assert.Equal(0x0f, ReadWord(observer, 1838));
+            Assert.Equal(0x71, ReadWord(observer, 368));
+            Assert.Equal(0x02, ReadWord(observer, 372));
+            Assert.Equal(0x5E, ReadWord(observer, 398));
+            Assert.Equal(0x47, ReadWord(observer, 1884));
+            Assert.Equal(0x47, ReadWord(observer, 1886));
+            Assert.Equal(0xA1, ReadWord(observer, 888));
+            Assert.Equal(0xA0, ReadWord(observer, 918));
+            Assert.Equal(0f, ReadFloat(observer, 382));
+            Assert.Equal(17.6f, ReadFloat(observer, 1890));
+            Assert.Equal(1.8f, ReadFloat(observer, 1892));
+            Assert.Equal(341f, ReadFloat(observer, 1894));
+            Assert.Equal(0f, ReadFloat(observer, 1896));
+            Assert.Equal(7f, ReadFloat(observer, 884));
+            Assert.Equal(10f, ReadFloat(observer, 914));
+
+            // and of a wide range chamber
+            Assert.True(connection.SetDefaultValues(false));
+            Assert.Equal(8f, ReadFloat(observer, 1892));
+            Assert.Equal(900f, ReadFloat(observer, 1894));
+
+            connection.Disconnect();
+            Assert.False(connection.IsConnected());
+        }
+
+        [Fact]
+        public void BackgroundConnectRetriesAndClearsItsErrorCount()
+        {
+            // no chamber yet: five failed attempts
+            WatlowSocketConnection connection = new WatlowSocketConnection(LateChamberIp);
+            connections.Add(connection);
+            connection.Connect();
+            Assert.True(WaitFor(() => connection.numberOfConnectionErrors == 5, 10), "attempts not counted");
+            Assert.False(connection.IsConnected());
+
+            // the chamber comes up: the next Connect succeeds and the count starts again
+            StartChamber(LateChamberIp, 77);
+            Assert.True(WaitFor(() => { connection.Connect(); return connection.IsConnected() && connection.numberOfConnectionErrors == 0; }, 10), "no connection");
+            IModbusMaster observer = Observer(LateChamberIp);
+            Assert.True(WaitFor(() => ReadWord(observer, UnitsRegister) == 15, 5), "units not set to Celsius");
+        }
+
+        [Fact]
+        public void ManagerFollowsTheChambersOfAssignedChannels()
+        {
+            StartChamber(ChamberAIp, 1001);
+            StartChamber(ChamberBIp, 1002);
+            IModbusMaster observerA = Observer(ChamberAIp);
+            IModbusMaster observerB = Observer(ChamberBIp);
+
+            // configuration: two chambers; channels 1 and 2 on chamber A, 3 on B, 4 on none
+            GlobalData.ConfigurationDirectory = Path.Combine(Path.GetTempPath(), "UHPCChamberTests", Guid.NewGuid().ToString());
+            configurationChanged = true;
+            ConfigurationModel configuration = ConfigurationModel.ReadConfiguration();
+            configuration.ChamberToWatlowInfoMap = new Dictionary<string, WatlowInfo>
+            {
+                { "Chamber A", new WatlowInfo("Chamber A", ChamberAIp) },
+                { "Chamber B", new WatlowInfo("Chamber B", " " + ChamberBIp + " ") }
+            };
+            configuration.EnableThermalChamberChannelSynchronization = false;
+            MasterControllerAddress address = new MasterControllerAddress(ControllerIp, "Chamber Test System", Charger.TwoAmp, 4, new Dictionary<int, ChannelConfigurationModel>
+            {
+                { 1, new ChannelConfigurationModel(1) { ChamberName = "Chamber A" } },
+                { 2, new ChannelConfigurationModel(2) { ChamberName = "Chamber A" } },
+                { 3, new ChannelConfigurationModel(3) { ChamberName = "Chamber B" } }
+            });
+            configuration.IPAddressList.Add(address);
+            ConfigurationModel.LoadedConfiguration.UpdateConfiguration(configuration);
+            masterController = new MasterController(address);
+            MasterControllerService.INSTANCE.ConnectedMasterControllers.Add(masterController);
+            Channel channel1 = masterController.channels[0];
+            Channel channel2 = masterController.channels[1];
+            Channel channel3 = masterController.channels[2];
+            Channel channel4 = masterController.channels[3];
+            Assert.Equal("Chamber A", channel1.ChamberName);
+
+            // start: both chambers connected, in Celsius
+            InitWithoutWindow();
+            Assert.True(WaitFor(() => Manager.IsChamberConnected("Chamber A") && Manager.IsChamberConnected("Chamber B"), 10), "chambers not connected");
+            Assert.True(WaitFor(() => ReadWord(observerA, UnitsRegister) == 15 && ReadWord(observerB, UnitsRegister) == 15, 5), "units not set to Celsius");
+            Assert.True(Manager.CheckChannelExists("Chamber A"));
+            Assert.False(Manager.CheckChannelExists("Chamber C"));
+
+            // what DetectWatlowView reads through the manager's connection
+            Assert.Equal(ChamberBIp, Manager.GetIpAddressOfChamber("Chamber B"));
+            Assert.Equal("1001", Manager.GetWatlowSerialNumber("Chamber A"));
+            Assert.Equal("°C", Manager.GetWatlowCommunicationUnits("Chamber B"));
+            Assert.InRange(double.Parse(Manager.GetCurentTemperatureOnWatlow("Chamber A")), 22.5, 23.5);
+            Assert.Equal("23", Manager.GetTemperatureSetPointWatlow("Chamber B"));
+
+            // a timer tick while a channel action is pending: every chamber's temperature still
+            // reaches its channels
+            var pendingActions = (ICollection<string>)Private(ChannelControlService.INSTANCE, "ActionsCollectionChannels");
+            pendingActions.Add("test-pending");
+            try
+            {
+                Tick();
+            }
+            finally
+            {
+                pendingActions.Remove("test-pending");
+            }
+            Assert.InRange(channel1.ChamberTempValue, 22.5, 23.5);
+            Assert.InRange(channel2.ChamberTempValue, 22.5, 23.5);
+            Assert.InRange(channel3.ChamberTempValue, 22.5, 23.5);
+            Assert.Equal(GlobalData.IdleValue, channel4.ChamberTempValue);
+
+            // a Set Temperature step on channel 1 sets chamber A (turned to Fahrenheit first:
+            // the manager turns it back to Celsius before it writes)
+            observerA.WriteMultipleRegisters(1, UnitsRegister, new ushort[] { 30 });
+            channel1.SetTemperature(35f);
+            Assert.True(WaitFor(() => ReadWord(observerA, UnitsRegister) == 15 && ReadFloat(observerA, SetPointRegister) == 35f, 10), "chamber A not set");
+            Assert.Equal(23f, ReadFloat(observerB, SetPointRegister));
+
+            // a channel waiting for its temperature is set on the next tick
+            StartSetTemperatureStep(channel3, 30, true);
+            Tick();
+            Assert.False(channel3.step.WaitingForSetTemperature);
+            Assert.True(WaitFor(() => ReadFloat(observerB, SetPointRegister) == 30f, 5), "chamber B not set by the timer");
+
+            // synchronised chambers: channel 2 waits while channel 1 holds chamber A at 25.3
+            ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = true;
+            StartSetTemperatureStep(channel1, 25.3, false);
+            Manager.SetTemperature(channel1.UUID, 25.3f);
+            Assert.True(WaitFor(() => ReadFloat(observerA, SetPointRegister) == 25.3f, 5), "chamber A not set to 25.3");
+            StartSetTemperatureStep(channel2, 40, true);
+            Tick();
+            Thread.Sleep(1000);
+            Assert.True(channel2.step.WaitingForSetTemperature);
+            Assert.Equal(25.3f, ReadFloat(observerA, SetPointRegister));
+
+            // channel 1 leaves its step: channel 2 gets its temperature
+            channel1.step = null;
+            channel1.MyStatus = ChannelStatus.Idle;
+            Tick();
+            Assert.False(channel2.step.WaitingForSetTemperature);
+            Assert.True(WaitFor(() => ReadFloat(observerA, SetPointRegister) == 40f, 5), "chamber A not set to 40");
+            ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = false;
+
+            // System Configuration removes chamber B: its connection closes and stays closed,
+            // and channel 3 loses the chamber
+            WatlowSocketConnection connectionB = ChamberToSocketConnectionMap["Chamber B"];
+            ConfigurationChangedWithoutWindow(new Dictionary<string, WatlowInfo> { { "Chamber A", new WatlowInfo("Chamber A", ChamberAIp) } });
+            Thread.Sleep(1500);
+            Assert.False(connectionB.IsConnected());
+            Assert.False(Manager.IsChamberConnected("Chamber B"));
+            Assert.Equal(string.Empty, channel3.ChamberName);
+            Assert.Equal(GlobalData.IdleValue, channel3.ChamberTempValue);
+            Assert.Equal(string.Empty, ConfigurationModel.ReadConfiguration().IPAddressList.Single(a => a.UUID == address.UUID).ChannelConfigurations[3].ChamberName);
+
+            // and renames chamber A (same address): its channels follow the new name
+            ConfigurationChangedWithoutWindow(new Dictionary<string, WatlowInfo> { { "Chamber C", new WatlowInfo("Chamber C", ChamberAIp) } });
+            Assert.Equal("Chamber C", channel1.ChamberName);
+            Assert.Equal("Chamber C", channel2.ChamberName);
+            Assert.True(WaitFor(() => Manager.IsChamberConnected("Chamber C"), 10), "renamed chamber not connected");
+            Assert.False(Manager.IsChamberConnected("Chamber A"));
+            Assert.Equal("40", Manager.GetTemperatureSetPointWatlow("Chamber C"));
+        }
+
+        public void Dispose()
+        {
+            foreach (WatlowSocketConnection connection in ChamberToSocketConnectionMap.Values.Concat(connections))
+            {
+                connection.Disconnect();
+            }
+            ChamberToSocketConnectionMap.Clear();
+            ChamberToIPAddressMap.Clear();
+            if (masterController != null)
+            {
+                MasterControllerService.INSTANCE.ConnectedMasterControllers.Remove(masterController);
+                masterController.Disconnect();
+            }
+            foreach (TcpClient client in observerClients)
+            {
+                client.Close();
+            }
+            foreach (Process device in devices)
+            {
+                if (!device.HasExited)
+                {
+                    device.Kill();
+                    device.WaitForExit(5000);
+                }
+            }
+            if (configurationChanged)
+            {
+                originalConfiguration.UpdateConfiguration(originalConfiguration);
+            }
+        }
+    }
+}
