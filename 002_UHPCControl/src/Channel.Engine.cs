@@ -49,7 +49,8 @@ namespace UHPC_Control
         /// <summary>
         /// Starts the protocol at ActiveStep, or with fromSnapshot takes up the step of the restored
         /// snapshot (its values were copied to the channel before). Asks for the DC offset first
-        /// when the configuration wants it, and starts an immediate backup of the data file.
+        /// when the configuration wants it, and with data backup on starts an immediate backup of
+        /// the data file.
         /// </summary>
         public void Run(bool fromSnapshot)
         {
@@ -567,7 +568,6 @@ namespace UHPC_Control
                     VoltageValue = cellVoltage;
                     CurrentValue = current;
                     cellTemperatureValue = cellTemperature;
-                    localTemperatureValue = localTemperature;
                     currentRangeLabel = currentRange;
                     HasNewVoltage = true;
 

@@ -93,7 +93,8 @@ namespace UHPC_Control
 
         /// <summary>
         /// The data file's full path, as the callers build it (BackendCommunicationService adds the
-        /// configured suffixes). Not changed while the channel runs.
+        /// configured suffixes). Not changed while the channel runs; the "Click to select" text
+        /// (ChannelControlService sets it for an invalid name) leaves no data file.
         /// </summary>
         public string DataFileName
         {
@@ -101,7 +102,7 @@ namespace UHPC_Control
             set
             {
                 if (IsRunningOrSuspended) return;
-                string path = value ?? string.Empty;
+                string path = value == null || value == GlobalData.DataFileDefaultValue ? string.Empty : value;
                 if (path == dataFileName) return;
                 dataFileName = path;
                 NotifyPropertyChanged();
@@ -633,7 +634,6 @@ namespace UHPC_Control
         private double currentValue = GlobalData.IdleValue;
         private double chamberTempValue = GlobalData.IdleValue;
         private double cellTemperatureValue = GlobalData.IdleValue;
-        private double localTemperatureValue = GlobalData.IdleValue;
         private string currentRangeLabel = string.Empty;
         private double lastReadingTime;
         private string voltColorString = TransparentColor;

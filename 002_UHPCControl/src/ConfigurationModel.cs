@@ -4,9 +4,10 @@
  * class is touched (StateObject reads BufferSize at its own type load); a missing or unreadable
  * file gives the defaults below. The file is GlobalData.DefaultSystemConfigurationFilePath, or
  * the same file name in GlobalData.ConfigurationDirectory when that folder has been redirected;
- * saving creates the folder. The set.../Set... methods and the other methods that change the
- * loaded configuration save at once; UpdateConfiguration replaces the whole configuration with
- * an edited copy and saves it. Members missing from an older file keep their defaults.
+ * saving creates the folder. The set.../Set... methods and the address and channel updates save
+ * at once (the resets and migrations are saved by their caller); UpdateConfiguration replaces the
+ * whole configuration with an edited copy and saves it. Members missing from an older file keep
+ * their defaults.
  */
 using System;
 using System.Collections.Generic;

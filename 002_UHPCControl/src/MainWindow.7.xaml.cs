@@ -132,32 +132,57 @@ namespace UHPC_Control
         }
 
         /// <summary>
-        /// Reads the step the protocol-view command was given on: its position in the list view, or
-        /// the position found for the tree view item; -1 when neither is found.
+        /// Finds the step the protocol-view command was given on (its position in the list view, or
+        /// the position found for the tree view item), hands that 1-based position to act and
+        /// unselects the item; shows notFoundMessage when neither is found.
         /// </summary>
-        private int GetRequestedStep(object sender, ExecutedRoutedEventArgs e, out ListViewItem item, out TreeViewItem itemTreeView)
+        private void ActOnRequestedStep(object sender, ExecutedRoutedEventArgs e, string notFoundMessage, Action<int> act)
         {
-            item = ItemsControl.ContainerFromElement(sender as ListView, e.OriginalSource as DependencyObject) as ListViewItem;
-            itemTreeView = ItemsControl.ContainerFromElement(sender as TreeView, e.OriginalSource as DependencyObject) as TreeViewItem;
+            ListViewItem item = ItemsControl.ContainerFromElement(sender as ListView, e.OriginalSource as DependencyObject) as ListViewItem;
+            TreeViewItem itemTreeView = ItemsControl.ContainerFromElement(sender as TreeView, e.OriginalSource as DependencyObject) as TreeViewItem;
 
+            int requestedStep = -1;
             if (item != null)
             {
-                return ProtocolListLV.SelectedIndex + 1;
+                requestedStep = ProtocolListLV.SelectedIndex + 1;
             }
             else if (itemTreeView != null)
             {
-                return FindActiveStepToStartAt(itemTreeView.DataContext as ProtocolStep, firstChannelSelected, ProtocolTreeList);
+                requestedStep = FindActiveStepToStartAt(itemTreeView.DataContext as ProtocolStep, firstChannelSelected, ProtocolTreeList);
             }
-            return -1;
+            if (requestedStep == -1)
+            {
+                DialogUtils.showModernErrorDialog(notFoundMessage);
+                return;
+            }
+            act(requestedStep);
+            UnselectListViewItem(item);
+            UnselectTreeViewItem(itemTreeView);
         }
 
         /// <summary>
         /// The selected channels that run (or are suspended) with the first selected channel's
-        /// protocol: the channels a batch jump acts on.
+        /// protocol: the channels a batch jump acts on. Tells the user when there are none.
         /// </summary>
         private List<Channel> GetRunningChannelsWithSameProtocol()
         {
-            return selectedItems.Where(c => c != null && c.IsRunningOrSuspended && c.ProtocolFileName == firstChannelSelected.ProtocolFileName).ToList();
+            List<Channel> channels = selectedItems.Where(c => c != null && c.IsRunningOrSuspended && c.ProtocolFileName == firstChannelSelected.ProtocolFileName).ToList();
+            if (channels.Count == 0)
+            {
+                DialogUtils.showModernErrorDialog("None of the selected channels is running this protocol.");
+            }
+            return channels;
+        }
+
+        /// <summary>
+        /// Shows content in a dialog with OK and Cancel; true when the user chose OK.
+        /// </summary>
+        private bool ShowDialogWithCancel(object content, string title)
+        {
+            ModernDialog dialog = DialogUtils.getModernDialogWithCancel(content);
+            dialog.Title = title;
+            dialog.ShowDialog();
+            return dialog.DialogResult == true;
         }
 
         private void UnselectListViewItem(ListViewItem item)
@@ -254,7 +279,8 @@ namespace UHPC_Control
         /// <summary>
         /// Lists the selected channels with the instrument name, EIS channel number and paired
         /// multiplexer of each; the rows given a name are saved as the channels' EIS devices. Rows
-        /// left without a name keep what the channel has.
+        /// left without a name keep what the channel has. The EIS service then closes the
+        /// instruments no channel uses and connects the new ones.
         /// </summary>
         private void AssignEISDevice_Executed(object sender, ExecutedRoutedEventArgs e)
         {
@@ -298,10 +324,7 @@ namespace UHPC_Control
                     });
                 }
 
-                ModernDialog dialog = DialogUtils.getModernDialogWithCancel(new ScrollViewer { Content = rowsPanel, MaxHeight = 500, VerticalScrollBarVisibility = ScrollBarVisibility.Auto });
-                dialog.Title = "Assign EIS Device";
-                dialog.ShowDialog();
-                if (dialog.DialogResult != true)
+                if (!ShowDialogWithCancel(new ScrollViewer { Content = rowsPanel, MaxHeight = 500, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }, "Assign EIS Device"))
                 {
                     return;
                 }
@@ -325,6 +348,7 @@ namespace UHPC_Control
 
                 MasterControllerService.INSTANCE.UpdateEISDevice(channelToInfoMap);
                 EISCommunicationService.INSTANCE.DisconnectRemovedDevices();
+                EISCommunicationService.INSTANCE.Init();
             }
             catch (Exception ex)
             {
@@ -374,10 +398,7 @@ namespace UHPC_Control
                 {
                     ChannelList = new ObservableCollection<int>(selectedItems.Select(ch => ch.MyChannelNumber).OrderBy(n => n))
                 });
-                ModernDialog dialog = DialogUtils.getModernDialogWithCancel(linkedTemperature);
-                dialog.Title = "Link Temperatures";
-                dialog.ShowDialog();
-                if (dialog.DialogResult != true)
+                if (!ShowDialogWithCancel(linkedTemperature, "Link Temperatures"))
                 {
                     return;
                 }
@@ -437,10 +458,7 @@ namespace UHPC_Control
                     ChannelList = channelList,
                     ChannelListReference = new Dictionary<int, bool>(channelList)
                 });
-                ModernDialog dialog = DialogUtils.getModernDialogWithCancel(linkedVoltage);
-                dialog.Title = "Link Voltages";
-                dialog.ShowDialog();
-                if (dialog.DialogResult != true)
+                if (!ShowDialogWithCancel(linkedVoltage, "Link Voltages"))
                 {
                     return;
                 }
@@ -495,17 +513,7 @@ namespace UHPC_Control
         {
             try
             {
-                ListViewItem item;
-                TreeViewItem itemTreeView;
-                int requestedStep = GetRequestedStep(sender, e, out item, out itemTreeView);
-                if (requestedStep == -1)
-                {
-                    DialogUtils.showModernErrorDialog("Error: Could not find step to start at.");
-                    return;
-                }
-                HelperMethods.BatchStart(selectedItems, requestedStep);
-                UnselectListViewItem(item);
-                UnselectTreeViewItem(itemTreeView);
+                ActOnRequestedStep(sender, e, "Error: Could not find step to start at.", requestedStep => HelperMethods.BatchStart(selectedItems, requestedStep));
             }
             catch (Exception ex)
             {
@@ -521,27 +529,19 @@ namespace UHPC_Control
         {
             try
             {
-                ListViewItem item;
-                TreeViewItem itemTreeView;
-                int requestedStep = GetRequestedStep(sender, e, out item, out itemTreeView);
-                if (requestedStep == -1)
+                ActOnRequestedStep(sender, e, "Error: Could not find step to jump to.", requestedStep =>
                 {
-                    DialogUtils.showModernErrorDialog("Error: Could not find step to jump to.");
-                    return;
-                }
-                List<Channel> commandChannels = GetRunningChannelsWithSameProtocol();
-                if (commandChannels.Count == 0)
-                {
-                    DialogUtils.showModernErrorDialog("None of the selected channels is running this protocol.");
-                    return;
-                }
-                foreach (Channel c in commandChannels)
-                {
-                    c.NextActiveStep = requestedStep;
-                }
-                BackendCommunicationService.INSTANCE.EndStep(commandChannels, ParentCaller.BATCH);
-                UnselectListViewItem(item);
-                UnselectTreeViewItem(itemTreeView);
+                    List<Channel> commandChannels = GetRunningChannelsWithSameProtocol();
+                    if (commandChannels.Count == 0)
+                    {
+                        return;
+                    }
+                    foreach (Channel c in commandChannels)
+                    {
+                        c.NextActiveStep = requestedStep;
+                    }
+                    BackendCommunicationService.INSTANCE.EndStep(commandChannels, ParentCaller.BATCH);
+                });
             }
             catch (Exception ex)
             {
@@ -557,30 +557,17 @@ namespace UHPC_Control
         {
             try
             {
-                ListViewItem item;
-                TreeViewItem itemTreeView;
-                int requestedStep = GetRequestedStep(sender, e, out item, out itemTreeView);
-                if (requestedStep == -1)
+                ActOnRequestedStep(sender, e, "Error: Could not find step to jump to.", requestedStep =>
                 {
-                    DialogUtils.showModernErrorDialog("Error: Could not find step to jump to.");
-                    return;
-                }
-                List<Channel> commandChannels = GetRunningChannelsWithSameProtocol();
-                if (commandChannels.Count == 0)
-                {
-                    DialogUtils.showModernErrorDialog("None of the selected channels is running this protocol.");
-                    return;
-                }
-                foreach (Channel c in commandChannels)
-                {
-                    c.ClearJumpToAfterStep();
-                    var previousStep = c.ProtocolNoLoops[requestedStep - 1];
-                    previousStep.IsJumpedToAfterLastStepFinished = true;
-                    c.NextActiveStep = requestedStep;
-                    SetIsJumpedToAfterLastStepFinished(c.Protocol, previousStep.StepNumber);
-                }
-                UnselectListViewItem(item);
-                UnselectTreeViewItem(itemTreeView);
+                    foreach (Channel c in GetRunningChannelsWithSameProtocol())
+                    {
+                        c.ClearJumpToAfterStep();
+                        var previousStep = c.ProtocolNoLoops[requestedStep - 1];
+                        previousStep.IsJumpedToAfterLastStepFinished = true;
+                        c.NextActiveStep = requestedStep;
+                        SetIsJumpedToAfterLastStepFinished(c.Protocol, previousStep.StepNumber);
+                    }
+                });
             }
             catch (Exception ex)
             {
@@ -613,6 +600,11 @@ namespace UHPC_Control
                         DialogUtils.showModernErrorDialog("All selected channels must have the same protocol before starting from cycle");
                         return;
                     }
+                    if (ConfigurationModel.LoadedConfiguration.AppendDataSettings.AppendStepNumber && c.AppendDataFile)
+                    {
+                        DialogUtils.showModernErrorDialog("Cannot start from cycle when start at last step is configured for Append data.", this);
+                        return;
+                    }
                 }
 
                 ProtocolStep step = StartFromThisProtocol;
@@ -636,10 +628,7 @@ namespace UHPC_Control
                 {
                     return;
                 }
-                ModernDialog dialog = DialogUtils.getModernDialogWithCancel(loopConfig);
-                dialog.Title = "Start From Cycle";
-                dialog.ShowDialog();
-                if (dialog.DialogResult != true)
+                if (!ShowDialogWithCancel(loopConfig, "Start From Cycle"))
                 {
                     return;
                 }

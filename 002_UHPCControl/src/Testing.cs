@@ -95,7 +95,8 @@ namespace UHPC_Control
                 Resistance = this.Resistance,
                 CurrentResistor = this.CurrentResistor,
                 ChamberTemperature = this.ChamberTemperature,
-                CustomVariablesString = this.CustomVariablesString
+                CustomVariablesString = this.CustomVariablesString,
+                VoltageLinkingList = this.VoltageLinkingList
             };
         }
 

@@ -35,7 +35,6 @@ namespace ControllerDevice
         public double TargetVoltage;
         public bool On;
         public bool Isolated;
-        public string Led = "Off";
         public double Current;
         public double Voltage;
         public double Temperature = 25;
@@ -261,13 +260,12 @@ namespace ControllerDevice
                         case "on": cell.On = true; return null;
                         case "off": cell.On = false; return null;
                         case "isolate": cell.Isolated = parts[3] == "1"; return null;
-                        case "led": cell.Led = parts[2]; return null;
+                        case "led": return null; // the line is printed above; no LED to light here
                         case "reset":
                             cell.On = false;
                             cell.Isolated = false;
                             cell.SetCurrent = 0;
                             cell.TargetVoltage = 0;
-                            cell.Led = "Off";
                             return null;
                     }
                 }

@@ -30,11 +30,6 @@ namespace MathNet.Symbolics
         {
             return NewReal(value);
         }
-
-        public override string ToString()
-        {
-            return RealValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
     }
 
     internal sealed class FloatingPointJsonConverter : JsonConverter

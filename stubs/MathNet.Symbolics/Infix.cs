@@ -82,45 +82,36 @@ namespace MathNet.Symbolics
 
             private Func<IDictionary<string, FloatingPoint>, double> ParseSum()
             {
-                var left = ParseProduct();
-                while (true)
-                {
-                    if (Accept('+'))
-                    {
-                        var l = left; var r = ParseProduct();
-                        left = s => l(s) + r(s);
-                    }
-                    else if (Accept('-'))
-                    {
-                        var l = left; var r = ParseProduct();
-                        left = s => l(s) - r(s);
-                    }
-                    else
-                    {
-                        return left;
-                    }
-                }
+                return ParseChain(ParseProduct, '+', (a, b) => a + b, '-', (a, b) => a - b);
             }
 
             private Func<IDictionary<string, FloatingPoint>, double> ParseProduct()
             {
-                var left = ParseUnary();
+                return ParseChain(ParseUnary, '*', (a, b) => a * b, '/', (a, b) => a / b);
+            }
+
+            // operand { (op1 | op2) operand }, left-associative
+            private Func<IDictionary<string, FloatingPoint>, double> ParseChain(Func<Func<IDictionary<string, FloatingPoint>, double>> operand,
+                char op1, Func<double, double, double> f1, char op2, Func<double, double, double> f2)
+            {
+                var left = operand();
                 while (true)
                 {
-                    if (Accept('*'))
+                    Func<double, double, double> f;
+                    if (Accept(op1))
                     {
-                        var l = left; var r = ParseUnary();
-                        left = s => l(s) * r(s);
+                        f = f1;
                     }
-                    else if (Accept('/'))
+                    else if (Accept(op2))
                     {
-                        var l = left; var r = ParseUnary();
-                        left = s => l(s) / r(s);
+                        f = f2;
                     }
                     else
                     {
                         return left;
                     }
+                    var l = left; var r = operand();
+                    left = s => f(l(s), r(s));
                 }
             }
 

@@ -11,12 +11,6 @@ namespace NModbus
         public SlaveException(byte functionCode, byte slaveExceptionCode)
             : base("Function code " + functionCode + ": the device answered with exception code " + slaveExceptionCode + ".")
         {
-            FunctionCode = functionCode;
-            SlaveExceptionCode = slaveExceptionCode;
         }
-
-        public byte FunctionCode { get; }
-
-        public byte SlaveExceptionCode { get; }
     }
 }

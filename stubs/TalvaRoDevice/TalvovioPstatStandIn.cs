@@ -120,6 +120,7 @@ namespace TalvaRo
         public float MeasureV() { CheckOpen(); return (float)DcVoltage(); }
         public float MeasureI() { CheckOpen(); return (float)DcCurrent(); }
         public float MeasureT() { CheckOpen(); return 25.0f; }
+        /// <summary>Current interrupt is not simulated; the program only switches it off.</summary>
         public void SetIruptMode(gcIRUPTMODE FbMode, gcEUCALCMODE EuMode, float Timer, float Eoc, float Gain) { }
 
         public gcIESTABILITY IEStability() => ieStability;

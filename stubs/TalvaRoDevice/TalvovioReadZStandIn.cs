@@ -87,6 +87,7 @@ namespace TalvaRo
 
         public void Stop() { Interlocked.Increment(ref measurement); }
         public string StatusMessage() => statusMessage;
+        /// <summary>The simulation keeps no raw samples (the program discards them): no points.</summary>
         public void Cook(ref int NumPoints, out Array Data) { NumPoints = 0; Data = new float[0]; }
         public float Zfreq() => zfreq;
         public float Zreal() => zreal;
@@ -99,14 +100,15 @@ namespace TalvaRo
         public float Idc() => idc;
         public float Vdc() => vdc;
         public int IERange() => ieRange;
+        // The simulated measurement is exact: speed, gain, noise and the expected DC current do not change it.
         public void SetSpeed(gcREADZSPEED Speed) { }
         public void SetGain(float Gain) { }
         public void SetINoise(float INoise) { }
         public void SetVNoise(float VNoise) { }
         public void SetIENoise(float IENoise) { }
+        public void SetIdc(float Idc) { }
         /// <summary>The expected |Z|: what Zmod() reports until a point has been measured.</summary>
         public void SetZmod(float Zmod) { zmod = Zmod; }
-        public void SetIdc(float Idc) { }
 
         // Not used by the program.
         public void SetCycleLim(int Min, int Max) => throw TalvovioPstatStandIn.NotSimulated();

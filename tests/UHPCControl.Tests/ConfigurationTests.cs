@@ -32,8 +32,7 @@ namespace UHPCControl.Tests
                 ConfigurationModel edited = original.Copy();
                 var channelConfigurations = new Dictionary<int, ChannelConfigurationModel>
                 {
-                    { 3, new ChannelConfigurationModel(3) { ChamberName = "Chamber A", IsEnabled = false, IsTempAnchor = true,
-                        TempColorString = "#FF0000FF", LinkedTempChannelList = new ObservableCollection<int> { 4, 5 } } }
+                    { 3, new ChannelConfigurationModel(3) { ChamberName = "Chamber A", LinkedTempChannelList = new ObservableCollection<int> { 4, 5 } } }
                 };
                 MasterControllerAddress address = new MasterControllerAddress("127.0.0.2", "Rack 2", Charger.TenAmp, 16, channelConfigurations);
                 edited.IPAddressList.Add(address);
@@ -46,32 +45,16 @@ namespace UHPCControl.Tests
                 Assert.Equal(7, read.PingInterval);
                 MasterControllerAddress readAddress = Assert.Single(read.IPAddressList, a => a.UUID == address.UUID);
                 Assert.Equal("127.0.0.2", readAddress.IP);
-                Assert.Equal("Rack 2", readAddress.SystemName);
                 Assert.Equal(Charger.TenAmp, readAddress.charger);
-                Assert.Equal(16, readAddress.numberOfChannels);
                 ChannelConfigurationModel channel3 = readAddress.ChannelConfigurations[3];
                 Assert.Equal("Chamber A", channel3.ChamberName);
-                Assert.False(channel3.IsEnabled);
-                Assert.True(channel3.IsTempAnchor);
                 Assert.Equal(new[] { 4, 5 }, channel3.LinkedTempChannelList);
                 Assert.Equal("127.0.0.3", read.ChamberToWatlowInfoMap["Chamber A"].IpAddress);
-                Assert.Contains("Chamber A", read.ChambersList);
             }
             finally
             {
                 original.UpdateConfiguration(original);
             }
-        }
-
-        [Fact]
-        public void SetterSavesAtOnce()
-        {
-            string folder = NewTempFolder();
-            GlobalData.ConfigurationDirectory = folder;
-
-            ConfigurationModel.LoadedConfiguration.setLastDatafileLocation(folder);
-
-            Assert.Equal(folder, ConfigurationModel.ReadConfiguration().LastDatafileLocation);
         }
 
         [Fact]

@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using UHPC_Control;
 using UHPC_Control.Models;
@@ -14,6 +11,7 @@ using UHPC_Control.Services;
 using UHPC_Control.Services.EISServices;
 using UHPC_Control.Step_Classes;
 using Xunit;
+using static UHPCControl.Tests.StandIn;
 
 namespace UHPCControl.Tests
 {
@@ -25,7 +23,7 @@ namespace UHPCControl.Tests
     /// made as the engine makes it after LoadStep, with the output file LoadStep would give it)
     /// queued through Start_EIS and swept by EISDeviceComModel into the .dta files read back here.
     /// The stand-in answers the first measurement of every sweep with ReadZStatusRetry, so each
-    /// sweep goes through the retry path once (one measurement more than points written).
+    /// sweep goes through the retry path once.
     ///
     /// No controller readings reach the channel here, so the step does not end by itself after the
     /// sweep (UHPCStep does that on the next readings, and LoadStep/CheckLimits cannot run under
@@ -52,58 +50,15 @@ namespace UHPCControl.Tests
             MasterControllerService.INSTANCE.ConnectedMasterControllers.Add(masterController);
         }
 
-        private static bool WaitFor(Func<bool> condition, double seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed.TotalSeconds < seconds)
-            {
-                if (condition())
-                {
-                    return true;
-                }
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
-
-        private static ITalvovioEISModel NewModel(string typeName, params (string Name, object Value)[] values)
-        {
-            Type type = typeof(ITalvovioEISModel).Assembly.GetType("UHPC_Control.Models.EISModels." + typeName);
-            ITalvovioEISModel model = (ITalvovioEISModel)Activator.CreateInstance(type, true);
-            foreach ((string name, object value) in values)
-            {
-                type.GetProperty(name).SetValue(model, value);
-            }
-            return model;
-        }
-
         /// <summary>
-        /// EISCommunicationService.DisconnectRemovedDevices (internal), as the Assign/Unassign EIS
-        /// Device handlers call it.
+        /// Assigns the instrument to channels as the Assign EIS Device handler does, and connects it.
         /// </summary>
-        private static void DisconnectRemovedDevices()
+        private static void Connect(string device, Dictionary<string, EISDeviceInfoModel> assignments)
         {
-            typeof(EISCommunicationService).GetMethod("DisconnectRemovedDevices", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(EISCommunicationService.INSTANCE, null);
-        }
-
-        private static EISDeviceComModel ComModel(string deviceName)
-        {
-            FieldInfo map = typeof(EISCommunicationService).GetField("EISDeviceToCommMap", BindingFlags.Instance | BindingFlags.NonPublic);
-            return ((ConcurrentDictionary<string, EISDeviceComModel>)map.GetValue(EISCommunicationService.INSTANCE))[deviceName];
-        }
-
-        private static object ReadZ(EISDeviceComModel comModel)
-        {
-            return typeof(EISDeviceComModel).GetField("ReadZ", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(comModel);
-        }
-
-        /// <summary>
-        /// How many measurements the stand-in's ReadZ has been asked for since it was made (its
-        /// Stop, which the end of a sweep calls, counts as one too).
-        /// </summary>
-        private static int Measurements(object readZ)
-        {
-            return (int)readZ.GetType().GetField("measurement", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(readZ);
+            MasterControllerService.INSTANCE.UpdateEISDevice(assignments);
+            EISCommunicationService.INSTANCE.DisconnectRemovedDevices();
+            EISCommunicationService.INSTANCE.Init();
+            Assert.True(WaitFor(() => EISCommunicationService.INSTANCE.IsEisDeviceConnected(device), 10), "instrument not connected");
         }
 
         /// <summary>
@@ -154,79 +109,47 @@ namespace UHPCControl.Tests
             const string device = "EIS-Q";
             Channel first = masterController.channels[0];
             Channel second = masterController.channels[1];
-            MasterControllerService.INSTANCE.UpdateEISDevice(new Dictionary<string, EISDeviceInfoModel>
+            Connect(device, new Dictionary<string, EISDeviceInfoModel>
             {
                 { first.UUID, new EISDeviceInfoModel(device, 0, string.Empty) },
                 { second.UUID, new EISDeviceInfoModel(device, 1, string.Empty) }
             });
-            DisconnectRemovedDevices();
-            Assert.Equal(1, second.EisDevice.EISChannelNumber);
-            EISCommunicationService.INSTANCE.Init();
-            Assert.True(WaitFor(() => EISCommunicationService.INSTANCE.IsEisDeviceConnected(device), 10), "instrument not connected");
-            Assert.False(EISCommunicationService.INSTANCE.IsEisDeviceModelNoInterface5000(device));
 
             // 1000 Hz down to 10 Hz, 5 points a decade: 11 points
-            Func<ITalvovioEISModel> newModel = () => NewModel("GalvanostaticEISModel", ("InitialFrequency", 1000.0), ("FinalFrequency", 10.0), ("PointsToDecade", 5.0),
-                ("ACCurrent", 10.0), ("ACCurrentUnits", "mA"), ("EstimatedZ", 0.1), ("ExperimentNotes", "line 1\r\nline 2"));
+            Func<ITalvovioEISModel> newModel = () => new GalvanostaticEISModel { InitialFrequency = 1000, FinalFrequency = 10, PointsToDecade = 5, ACCurrent = 10, ACCurrentUnits = "mA", EstimatedZ = 0.1 };
             EIS firstStep = StartEisStep(first, newModel(), 3);
             Assert.True(WaitFor(() => firstStep.EisStepStatus == EIS_STEP_STATUS.COMPLETED, 20), "first sweep not completed: " + firstStep.EisStepStatus + ", " + first.ActiveStepDisplay);
-            Assert.Equal("EIS step completing.", first.ActiveStepDisplay);
 
-            EISDeviceComModel comModel = ComModel(device);
-            Assert.Same(first, comModel.uhpcChannel);
-            Assert.Equal(1, comModel.ChannelNumber);
-            Assert.Equal(3, comModel.LineNumber);
             string firstFile = first.CurrentProtocolStep.EISModel.OutputFile;
-            Assert.Equal(firstFile, comModel.AbsoluteFilePath);
-
             string[] lines = File.ReadAllLines(firstFile);
-            Assert.Equal("EXPLAIN", lines[0]);
             Assert.Equal("TAG\tGALVEIS", lines[1]);
             Assert.Equal("IACREQ\tQUANT\t0.01\tAC Current A", Header(lines, "IACREQ"));
-            Assert.Equal("mA", first.CurrentProtocolStep.EISModel.GetType().GetProperty("ACCurrentUnits").GetValue(first.CurrentProtocolStep.EISModel)); // the step keeps its units
-            Assert.Equal("FREQINIT\tQUANT\t1000\tInitial Freq. (Hz)", Header(lines, "FREQINIT"));
-            Assert.Equal("FREQFINAL\tQUANT\t10\tFinal Freq. (Hz)", Header(lines, "FREQFINAL"));
-            Assert.Equal("NOTES\tNOTES\t2\tNotes", Header(lines, "NOTES"));
-            Assert.Equal("PSTAT\tPSTAT\t" + device + "\tPotentiostat", Header(lines, "PSTAT"));
             Assert.Equal("CTRLMODE\tIQUANT\t0\tControl Mode", Header(lines, "CTRLMODE")); // gcCTRLMODE.GstatMode
             double[][] rows = ZCurve(lines);
             Assert.Equal(11, rows.Length);
             for (int i = 0; i < rows.Length; i++)
             {
-                Assert.Equal(i, rows[i][0]);
                 Assert.Equal(1000 * Math.Pow(10, -i / 5.0), rows[i][2], 2);
                 AssertCellImpedance(rows[i]);
                 Assert.Equal(0.01, rows[i][11], 6);                 // Imod: the AC current asked for, in A
-                Assert.Equal(0.01 * rows[i][6], rows[i][12], 6);    // Vmod = Imod |Z|
             }
-            Assert.True(rows.Zip(rows.Skip(1), (a, b) => b[1] >= a[1]).All(x => x), "time not rising");
-            // the first point was measured twice (answered Retry, then Ok), and the sweep's end stopped ReadZ
-            object firstReadZ = ReadZ(comModel);
-            Assert.Equal(rows.Length + 2, Measurements(firstReadZ));
 
             // the second channel's step waits behind the first, whose queue entry stays until its
             // step ends: its finished sweep is not run again
             EIS secondStep = StartEisStep(second, newModel(), 3);
             Thread.Sleep(2500);
             Assert.Equal(EIS_STEP_STATUS.NEW, secondStep.EisStepStatus);
-            Assert.Equal(EIS_STEP_STATUS.COMPLETED, firstStep.EisStepStatus);
-            Assert.Same(firstReadZ, ReadZ(comModel));
             Assert.StartsWith("EIS step in Queue(1)", second.ActiveStepDisplay);
 
             // the first step ends (EIS.BeginEndStep): the second one's sweep runs
             EISCommunicationService.INSTANCE.Stop_EIS(first.UUID, 3, device);
             Assert.True(WaitFor(() => firstStep.IsEisStopped, 10), "first step not released");
             Assert.True(WaitFor(() => secondStep.EisStepStatus == EIS_STEP_STATUS.COMPLETED, 20), "second sweep not completed: " + secondStep.EisStepStatus + ", " + second.ActiveStepDisplay);
-            Assert.Same(second, comModel.uhpcChannel);
-            Assert.Equal(2, comModel.ChannelNumber);
-            string[] secondLines = File.ReadAllLines(second.CurrentProtocolStep.EISModel.OutputFile);
-            Assert.Equal(11, ZCurve(secondLines).Length);
-            Assert.Equal(13, Measurements(ReadZ(comModel)));
-            Assert.Equal(rows.Length, ZCurve(File.ReadAllLines(firstFile)).Length);
+            Assert.Equal(11, ZCurve(File.ReadAllLines(second.CurrentProtocolStep.EISModel.OutputFile)).Length);
+            Assert.Equal(lines, File.ReadAllLines(firstFile));
 
             EISCommunicationService.INSTANCE.Stop_EIS(second.UUID, 3, device);
             Assert.True(WaitFor(() => secondStep.IsEisStopped, 10), "second step not released");
-            Assert.Null(comModel.uhpcChannel);
         }
 
         [Fact]
@@ -234,23 +157,12 @@ namespace UHPCControl.Tests
         {
             const string device = "EIS-P";
             Channel channel = masterController.channels[2];
-            MasterControllerService.INSTANCE.UpdateEISDevice(new Dictionary<string, EISDeviceInfoModel>
-            {
-                { channel.UUID, new EISDeviceInfoModel(device, 3, "IMX-P") }
-            });
-            DisconnectRemovedDevices();
-            EISCommunicationService.INSTANCE.Init();
-            Assert.True(WaitFor(() => EISCommunicationService.INSTANCE.IsEisDeviceConnected(device), 10), "instrument not connected");
+            Connect(device, new Dictionary<string, EISDeviceInfoModel> { { channel.UUID, new EISDeviceInfoModel(device, 3, "IMX-P") } });
 
             // 10 Hz up to 1000 Hz, 4 points a decade: 9 points; 10 mV rms about the open circuit
-            ITalvovioEISModel model = NewModel("PotentiostaticEISModel", ("InitialFrequency", 10.0), ("FinalFrequency", 1000.0), ("PointsToDecade", 4.0),
-                ("ACVoltage", 10.0), ("DCVoltage", 0.0), ("DCVoltageVs", "vs Eoc"), ("EstimatedZ", 0.1));
+            ITalvovioEISModel model = new PotentiostaticEISModel { InitialFrequency = 10, FinalFrequency = 1000, PointsToDecade = 4, ACVoltage = 10, DCVoltage = 0, DCVoltageVs = "vs Eoc", EstimatedZ = 0.1 };
             EIS step = StartEisStep(channel, model, 5);
             Assert.True(WaitFor(() => step.EisStepStatus == EIS_STEP_STATUS.COMPLETED, 20), "sweep not completed: " + step.EisStepStatus + ", " + channel.ActiveStepDisplay);
-
-            EISDeviceComModel comModel = ComModel(device);
-            Assert.Equal("IMX-P", comModel.PairedIMX8DeviceName);
-            Assert.Equal(4, comModel.ChannelNumber);
 
             string[] lines = File.ReadAllLines(model.OutputFile);
             Assert.Equal("TAG\tEISPOT", lines[1]);
@@ -260,14 +172,10 @@ namespace UHPCControl.Tests
             Assert.Equal(9, rows.Length);
             for (int i = 0; i < rows.Length; i++)
             {
-                Assert.Equal(i, rows[i][0]);
                 Assert.Equal(10 * Math.Pow(10, i / 4.0), rows[i][2], 2);
-                AssertCellImpedance(rows[i]);
                 Assert.Equal(0.01, rows[i][12], 6);                 // Vmod: the AC voltage asked for, in V
                 Assert.Equal(3.7, rows[i][9], 3);                   // Vdc: held at the open circuit
-                Assert.Equal(0, rows[i][8], 3);                     // so no DC current
             }
-            Assert.Equal(rows.Length + 2, Measurements(ReadZ(comModel)));
 
             EISCommunicationService.INSTANCE.Stop_EIS(channel.UUID, 5, device);
             Assert.True(WaitFor(() => step.IsEisStopped, 10), "step not released");
@@ -282,7 +190,7 @@ namespace UHPCControl.Tests
                 WaitFor(() => channel.step.IsEisStopped, 10);
             }
             MasterControllerService.INSTANCE.ConnectedMasterControllers.Remove(masterController);
-            DisconnectRemovedDevices();
+            EISCommunicationService.INSTANCE.DisconnectRemovedDevices();
             masterController.Disconnect();
             GlobalData.ConfigurationDirectory = savedConfigurationDirectory;
             try

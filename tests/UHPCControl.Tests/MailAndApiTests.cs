@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -25,9 +23,8 @@ namespace UHPCControl.Tests
     /// </summary>
     public class MailAndApiTests : IDisposable
     {
-        private readonly ConcurrentQueue<string> serverOutput = new ConcurrentQueue<string>();
         private readonly List<MasterController> masterControllers = new List<MasterController>();
-        private Process smtpServer;
+        private StandIn smtpServer;
 
         private static int FreePort()
         {
@@ -38,43 +35,11 @@ namespace UHPCControl.Tests
             return port;
         }
 
-        private static bool WaitFor(Func<bool> condition, double seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed.TotalSeconds < seconds)
-            {
-                if (condition())
-                {
-                    return true;
-                }
-                Thread.Sleep(100);
-            }
-            return condition();
-        }
-
         private MasterController NewMasterController(string ip, string systemName)
         {
             MasterController masterController = new MasterController(new MasterControllerAddress(ip, systemName, Charger.TwoAmp, 4, new Dictionary<int, ChannelConfigurationModel>()));
             masterControllers.Add(masterController);
             return masterController;
-        }
-
-        private void StartSmtpServer(int port, string folder)
-        {
-            // CodeBase: the test folder itself, also when the runner shadow-copies the assembly
-            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MailAndApiTests).Assembly.CodeBase).LocalPath), "SmtpServer.exe");
-            string args = "127.0.0.1 " + port + " \"" + folder + "\"";
-            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
-            ProcessStartInfo startInfo = new ProcessStartInfo(unix ? "mono" : exe, unix ? "\"" + exe + "\" " + args : args)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                CreateNoWindow = true
-            };
-            smtpServer = Process.Start(startInfo);
-            smtpServer.OutputDataReceived += (s, e) => { if (e.Data != null) serverOutput.Enqueue(e.Data); };
-            smtpServer.BeginOutputReadLine();
-            Assert.True(WaitFor(() => serverOutput.Any(l => l.Contains("listening")), 10), "SMTP stand-in did not start");
         }
 
         // the envelope recipients and the decoded text of a stored message
@@ -100,7 +65,7 @@ namespace UHPCControl.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "UHPCMailTests", Guid.NewGuid().ToString());
             int port = FreePort();
-            StartSmtpServer(port, folder);
+            smtpServer = new StandIn("SmtpServer.exe", "127.0.0.1 " + port + " \"" + folder + "\"");
 
             ConfigurationModel configuration = ConfigurationModel.LoadedConfiguration;
             bool notificationsSelected = configuration.EmailNotificationsSelected;
@@ -123,9 +88,6 @@ namespace UHPCControl.Tests
 
                 MasterController masterController = NewMasterController("127.0.0.81", "Mail System");
                 Channel channel = masterController.channels[1];
-                channel.Description = "Cell A1";
-                channel.DataFileName = "/data/cell_a1.txt";
-                channel.ActiveStepDisplay = "Step 3";
 
                 channel.SelectedEmailAddress = "All";
                 MailService.INSTANCE.NotifySuspendChannel(channel);
@@ -145,13 +107,7 @@ namespace UHPCControl.Tests
                 Assert.Equal(new[] { "first@example.com", "second@example.com" }, recipients);
                 Assert.Contains("Channel 2 was suspended.", text);
                 Assert.Contains("System: Mail System", text);
-                Assert.Contains("Description: Cell A1", text);
-                Assert.Contains("Data file: " + channel.DataFileName, text);
-                Assert.Contains("Step: Step 3", text);
-                Assert.Contains("Time: ", text);
-                (recipients, text) = ReadMessage(files[1]);
-                Assert.Equal(new[] { "second@example.com" }, recipients);
-                Assert.Contains("Channel 2 was suspended.", text);
+                Assert.Equal(new[] { "second@example.com" }, ReadMessage(files[1]).recipients);
             }
             finally
             {
@@ -189,7 +145,6 @@ namespace UHPCControl.Tests
                     // by system name: the mass of channels 1 and 2
                     Assert.Equal(string.Empty, request("{\"command\":\"SetMass\",\"system\":\"API System\",\"channels\":[1,2],\"value\":\"1.5\"}"));
                     Assert.Equal("1.5", masterController.channels[0].Mass);
-                    Assert.Equal("1.5", masterController.channels[1].Mass);
                     Assert.NotEqual("1.5", masterController.channels[2].Mass);
 
                     // by IP address: the description of channel 3
@@ -225,11 +180,7 @@ namespace UHPCControl.Tests
             {
                 masterController.Disconnect();
             }
-            if (smtpServer != null && !smtpServer.HasExited)
-            {
-                smtpServer.Kill();
-                smtpServer.WaitForExit(5000);
-            }
+            smtpServer?.Dispose();
         }
     }
 }

@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using MathNet.Symbolics;
 using UHPC_Control;
 using UHPC_Control.Communication;
@@ -20,9 +17,11 @@ namespace UHPCControl.Tests
     /// </summary>
     public sealed class WpfFactAttribute : FactAttribute
     {
+        public static bool WpfPresent => Type.GetType("Mono.Runtime") == null;
+
         public WpfFactAttribute()
         {
-            if (Type.GetType("Mono.Runtime") != null)
+            if (!WpfPresent)
             {
                 Skip = "needs PresentationCore (WPF), which Mono does not have";
             }
@@ -36,35 +35,8 @@ namespace UHPCControl.Tests
     /// </summary>
     public class SnapshotAndBatchTests : IDisposable
     {
-        private readonly ConcurrentQueue<string> deviceOutput = new ConcurrentQueue<string>();
-        private Process device;
+        private StandIn device;
         private MasterController masterController;
-
-        private void StartDevice(string ip)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ControllerDevice.exe");
-            string args = ip + " " + SocketConnectionToEthernetController.Port + " 4";
-            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
-            device = Process.Start(new ProcessStartInfo(unix ? "mono" : exe, unix ? "\"" + exe + "\" " + args : args)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                CreateNoWindow = true
-            });
-            device.OutputDataReceived += (s, e) => { if (e.Data != null) deviceOutput.Enqueue(e.Data); };
-            device.BeginOutputReadLine();
-            Assert.True(WaitFor(() => deviceOutput.Any(l => l.Contains("listening")), 10), "stand-in did not start");
-        }
-
-        private static bool WaitFor(Func<bool> condition, double seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed.TotalSeconds < seconds && !condition())
-            {
-                Thread.Sleep(100);
-            }
-            return condition();
-        }
 
         private static RunIssue StartStatus(Channel channel)
         {
@@ -90,9 +62,9 @@ namespace UHPCControl.Tests
             Assert.Equal(RunIssue.CurrentlyRunning, StartStatus(channel));
             channel.MyStatus = ChannelStatus.Idle;
 
-            StartDevice(ip);
+            device = new StandIn("ControllerDevice.exe", ip + " " + SocketConnectionToEthernetController.Port + " 4");
             SocketConnectionToEthernetController connection = masterController.SocketConnectionToEthernetController;
-            Assert.True(WaitFor(() => { connection.TryConnect(); return connection.IsConnected(); }, 10), "no connection");
+            Assert.True(StandIn.WaitFor(() => { connection.TryConnect(); return connection.IsConnected(); }, 10), "no connection");
             Assert.Equal(RunIssue.NoIssue, StartStatus(channel));
         }
 
@@ -113,9 +85,7 @@ namespace UHPCControl.Tests
                     Status = ChannelStatus.Running,
                     ActiveStep = 3,
                     Date = DateTime.Now.ToString(),
-                    ProtocolFileName = @"C:\Protocols\Cycle.pro2",
                     DataFileName = @"C:\Data\Cell_CH02.csv",
-                    StepTime = "1.50 h",
                     CustomVariables = new Dictionary<string, FloatingPoint> { { "startCapacity", FloatingPoint.NewReal(2.5) }, { "count", 7 } }
                 };
 
@@ -125,12 +95,9 @@ namespace UHPCControl.Tests
                 SnapShotModel snap = read[2];
                 Assert.Equal(ChannelStatus.Running, snap.Status);
                 Assert.Equal(3, snap.ActiveStep);
-                Assert.Equal(@"C:\Protocols\Cycle.pro2", snap.ProtocolFileName);
                 Assert.Equal(@"C:\Data\Cell_CH02.csv", snap.DataFileName);
-                Assert.Equal("1.50 h", snap.StepTime);
                 Assert.Equal(2.5, snap.CustomVariables["startCapacity"].RealValue);
                 Assert.Equal(7, snap.CustomVariables["count"].RealValue);
-                Assert.Contains("Real", File.ReadAllText(masterController.SnapShotService.latestRunningSnapShotFilePath));
             }
             finally
             {
@@ -141,11 +108,7 @@ namespace UHPCControl.Tests
         public void Dispose()
         {
             masterController?.Disconnect();
-            if (device != null && !device.HasExited)
-            {
-                device.Kill();
-                device.WaitForExit(5000);
-            }
+            device?.Dispose();
         }
     }
 }

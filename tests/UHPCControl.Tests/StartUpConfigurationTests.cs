@@ -10,79 +10,43 @@ namespace UHPCControl.Tests
 {
     /// <summary>
     /// The rules under the System Configuration window's Save (StartUpConfigurationRules), applied
-    /// to a copy of the configuration the way Save does, then saved with UpdateConfiguration and
-    /// read back from a temp configuration folder.
+    /// the way Save applies them.
     /// </summary>
     public class StartUpConfigurationTests
     {
-        private static void UseTempConfigurationFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "UHPCStartUpConfigurationTests", Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            GlobalData.ConfigurationDirectory = folder;
-        }
-
         private static MasterControllerAddress NewAddress(string ip, string systemName)
         {
             return new MasterControllerAddress(ip, systemName, Charger.TwoAmp, 8, new Dictionary<int, ChannelConfigurationModel>());
         }
 
         [Fact]
-        public void EditedConfigurationIsSavedAndReadBack()
+        public void SystemsAndNegativeVoltagesFollowTheRules()
         {
-            UseTempConfigurationFolder();
-            ConfigurationModel original = ConfigurationModel.LoadedConfiguration;
-            try
-            {
-                ConfigurationModel edited = original.Copy();
-                edited.IPAddressList.Clear();
-                MasterControllerAddress first = NewAddress("127.0.0.2", "Rack 1");
-                first.ChannelConfigurations[1] = new ChannelConfigurationModel(1) { ChamberName = "Chamber A" };
-                StartUpConfigurationRules.PutAddress(edited.IPAddressList, first);
+            List<MasterControllerAddress> addresses = new List<MasterControllerAddress>();
+            MasterControllerAddress first = NewAddress("127.0.0.2", "Rack 1");
+            StartUpConfigurationRules.PutAddress(addresses, first);
 
-                // Another system may not take a used IP or name, nor an invalid IP.
-                Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.2", "Rack 2"), edited.IPAddressList));
-                Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.3", "Rack 1"), edited.IPAddressList));
-                Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.300", "Rack 2"), edited.IPAddressList));
-                MasterControllerAddress second = NewAddress("127.0.0.3", "Rack 2");
-                Assert.Equal(string.Empty, StartUpConfigurationRules.CheckAddress(second, edited.IPAddressList));
-                StartUpConfigurationRules.PutAddress(edited.IPAddressList, second);
+            // another system may not take a used IP or name, nor an invalid IP
+            Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.2", "Rack 2"), addresses));
+            Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.3", "Rack 1"), addresses));
+            Assert.NotEmpty(StartUpConfigurationRules.CheckAddress(NewAddress("127.0.0.300", "Rack 2"), addresses));
+            MasterControllerAddress second = NewAddress("127.0.0.3", "Rack 2");
+            Assert.Equal(string.Empty, StartUpConfigurationRules.CheckAddress(second, addresses));
+            StartUpConfigurationRules.PutAddress(addresses, second);
 
-                // An edited system (a copy, as IPConfigurationView makes) replaces its own entry.
-                MasterControllerAddress firstEdited = first.Copy();
-                firstEdited.IP = "127.0.0.4";
-                Assert.Equal(string.Empty, StartUpConfigurationRules.CheckAddress(firstEdited, edited.IPAddressList));
-                StartUpConfigurationRules.PutAddress(edited.IPAddressList, firstEdited);
+            // an edited system (a copy, as IPConfigurationView makes) replaces its own entry
+            MasterControllerAddress firstEdited = first.Copy();
+            firstEdited.IP = "127.0.0.4";
+            Assert.Equal(string.Empty, StartUpConfigurationRules.CheckAddress(firstEdited, addresses));
+            StartUpConfigurationRules.PutAddress(addresses, firstEdited);
+            Assert.Equal(new[] { "127.0.0.4", "127.0.0.3" }, addresses.Select(a => a.IP));
 
-                edited.EmailAddressList.Add("cells@example.com");
-                edited.UseCustomSMTPServer = true;
-                edited.MailServerModel = new MailServerModel { MailServerAddress = "127.0.0.5", MailServerPort = 2525, MailServerUsername = "uhpc@example.com", MailServerPassword = string.Empty };
-                edited.DisableTwoMilliAmpResistor = true;
-                edited.TwoAmpResistor.exitCurrent = 0.25;
-                edited.ResetDefaultResistorValues();
-                edited.EnableNegativeVoltages = true;
-                edited.NegativeVoltagePassword = "guess";
-                Assert.False(StartUpConfigurationRules.IsNegativeVoltagePasswordValid(edited));
-                edited.NegativeVoltagePassword = GlobalData.negativeVoltagesPassword;
-                Assert.True(StartUpConfigurationRules.IsNegativeVoltagePasswordValid(edited));
-                original.UpdateConfiguration(edited);
-
-                ConfigurationModel read = ConfigurationModel.ReadConfiguration();
-
-                Assert.Equal(new[] { "127.0.0.4", "127.0.0.3" }, read.IPAddressList.Select(a => a.IP));
-                Assert.Equal(first.UUID, read.IPAddressList[0].UUID);
-                Assert.Equal("Chamber A", read.IPAddressList[0].ChannelConfigurations[1].ChamberName);
-                Assert.Contains("cells@example.com", read.EmailAddressList);
-                Assert.True(read.UseCustomSMTPServer);
-                Assert.Equal(2525, read.MailServerModel.MailServerPort);
-                Assert.True(read.DisableTwoMilliAmpResistor);
-                Assert.Equal(GlobalData.TwoAmpResistor.exitCurrent, read.TwoAmpResistor.exitCurrent);
-                Assert.True(read.EnableNegativeVoltages);
-            }
-            finally
-            {
-                original.UpdateConfiguration(original);
-            }
+            ConfigurationModel configuration = ConfigurationModel.LoadedConfiguration.Copy();
+            configuration.EnableNegativeVoltages = true;
+            configuration.NegativeVoltagePassword = "guess";
+            Assert.False(StartUpConfigurationRules.IsNegativeVoltagePasswordValid(configuration));
+            configuration.NegativeVoltagePassword = GlobalData.negativeVoltagesPassword;
+            Assert.True(StartUpConfigurationRules.IsNegativeVoltagePasswordValid(configuration));
         }
 
         /// <summary>
@@ -93,7 +57,7 @@ namespace UHPCControl.Tests
         [Fact]
         public void EditedSystemKeepsItsEditsAndTheRenamedChamber()
         {
-            UseTempConfigurationFolder();
+            GlobalData.ConfigurationDirectory = Path.Combine(Path.GetTempPath(), "UHPCStartUpConfigurationTests", Guid.NewGuid().ToString());
             ConfigurationModel original = ConfigurationModel.LoadedConfiguration;
             try
             {

@@ -49,7 +49,7 @@ namespace UHPC_Control.Communication
         private const int ReadingLineBytes = 96;
 
         public BlockingCollection<string> PrioritySendBlock = new BlockingCollection<string>();
-        public BlockingCollection<string> SendBlock = new BlockingCollection<string>();
+        private readonly BlockingCollection<string> SendBlock = new BlockingCollection<string>();
 
         /// <summary>
         /// The module mask of the last !modules reply (empty until one arrives).

@@ -194,7 +194,7 @@ namespace UHPC_Control.DataSnapShot
             }
         }
 
-        private bool SaveRunningSnapshotsToFile(string snapShotFilePath, string backupFilePath, string snapshotJson)
+        internal bool SaveRunningSnapshotsToFile(string snapShotFilePath, string backupFilePath, string snapshotJson)
         {
             try
             {
@@ -223,7 +223,7 @@ namespace UHPC_Control.DataSnapShot
 
         //This method generates json from the latest running snapshot
         //throws Exception if the method fails
-        private string getLatestRunningSnapshotJson()
+        internal string getLatestRunningSnapshotJson()
         {
             try
             {

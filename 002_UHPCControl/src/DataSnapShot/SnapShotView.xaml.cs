@@ -169,7 +169,9 @@ namespace UHPC_Control.DataSnapShot
                     snapShot.RemoveLatestRunningSnapShot(int.Parse(snap.ChannelNumber));
                     SnapShots.Remove(snap);
                 }
-                snapShot.UpdateAndSaveRunningSnapShots(SnapshotType.LATEST);
+                // UpdateAndSaveRunningSnapShots writes nothing while no channel runs, so the file
+                // and its backup are written here.
+                snapShot.SaveRunningSnapshotsToFile(snapShot.latestRunningSnapShotFilePath, snapShot.latestRunningSnapShotBackupFilePath, snapShot.getLatestRunningSnapshotJson());
             }
             catch (Exception ex)
             {

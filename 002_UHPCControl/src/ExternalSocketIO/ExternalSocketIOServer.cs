@@ -12,7 +12,8 @@
  *   system    system name or IP address of a master controller; may be left out when only one
  *             is connected
  *   channels  channel numbers as the grid shows them (1 = first channel)
- *   value     the value for every listed channel (Set... commands; a full path for the files)
+ *   value     the value for every listed channel (Set... commands; a full path for the files;
+ *             SetDataFile takes one data file per channel, so with several channels use values)
  *   values    instead of value: one value per channel, in the order of channels
  *   data      SetChannelData only: property -> value, properties MASS, CAPACITY, DESCRIPTION,
  *             PROTOCOL_FILE, DATA_FILE, CELL_ID, e.g. {"MASS":"1.5","CELL_ID":"A7"}

@@ -42,17 +42,7 @@ namespace UHPC_Control.Models
             }
         }
 
-        private ObservableCollection<Brush> colorList = LinkedColorStack.GetAvailableColors();
-        public ObservableCollection<Brush> ColorList
-        {
-            get { return colorList; }
-            set
-            {
-                if (value == colorList) return;
-                colorList = value;
-                NotifyPropertyChanged();
-            }
-        }
+        public ObservableCollection<Brush> ColorList { get; } = LinkedColorStack.GetAvailableColors();
 
         private Brush selectedColor;
         public Brush SelectedColor

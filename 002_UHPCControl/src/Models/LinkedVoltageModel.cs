@@ -67,17 +67,7 @@ namespace UHPC_Control.Models
             }
         }
 
-        private ObservableCollection<Brush> colorList = LinkedVoltageColorStack.GetAvailableColors();
-        public ObservableCollection<Brush> ColorList
-        {
-            get { return colorList; }
-            set
-            {
-                if (value == colorList) return;
-                colorList = value;
-                NotifyPropertyChanged();
-            }
-        }
+        public ObservableCollection<Brush> ColorList { get; } = LinkedVoltageColorStack.GetAvailableColors();
 
         private Brush selectedColor;
         public Brush SelectedColor

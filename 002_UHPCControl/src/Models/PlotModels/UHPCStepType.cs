@@ -2,8 +2,8 @@ namespace UHPC_Control.Models.PlotModels
 {
     /// <summary>
     /// The step type column of a data file as the plot reader sorts it into charge and discharge.
-    /// The values are the StepType numbers the steps write there, the same that the reader's
-    /// cycle interpretation takes for charge (1, 7, 8) and discharge (2, 9, 10).
+    /// The values are the StepType numbers the steps write there: charge 1, 3, 7, 8 and discharge
+    /// 2, 4, 9, 10.
     /// </summary>
     public enum UHPCStepType
     {

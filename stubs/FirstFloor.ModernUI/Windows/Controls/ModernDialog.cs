@@ -54,17 +54,13 @@ namespace FirstFloor.ModernUI.Windows.Controls
 
         public ICommand CloseCommand { get; private set; }
 
-        public static MessageBoxResult ShowMessage(string text, string title, MessageBoxButton button, Window owner = null)
+        public static MessageBoxResult ShowMessage(string text, string title, MessageBoxButton button)
         {
             ModernDialog dialog = new ModernDialog
             {
                 Title = title,
                 Content = new TextBlock { Text = text, TextWrapping = TextWrapping.Wrap }
             };
-            if (owner != null)
-            {
-                dialog.Owner = owner;
-            }
             switch (button)
             {
                 case MessageBoxButton.OKCancel:
