@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using MathNet.Symbolics;
 using Newtonsoft.Json;
 using UHPC_Control;
 using UHPC_Control.Models.PlotModels;
@@ -33,6 +34,17 @@ namespace UHPCControl.Tests
         public ProtocolAndDataFileTests()
         {
             Directory.CreateDirectory(folder);
+        }
+
+        [Fact]
+        public void StepValueExpressionsUseCustomVariables()
+        {
+            var variables = new Dictionary<string, FloatingPoint> { { "startcap", 1.5 } };
+            double result = 0;
+            Assert.True(HelperMethods.TryParseStringExpression("-(StartCap)*2^2+abs(-3)", ref result, variables));
+            Assert.Equal(-3, result, 9);
+            Assert.False(HelperMethods.TryParseStringExpression("ln(", ref result, variables));
+            Assert.False(HelperMethods.TryParseStringExpression("lstepccap*2", ref result, variables));
         }
 
         private static string Step(string stepType, string current, string voltage, string conditions)
