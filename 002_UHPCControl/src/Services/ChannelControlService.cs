@@ -209,6 +209,10 @@ namespace UHPC_Control.Services
                 }
 
                 ch.Run(channelAction.parentCaller == ParentCaller.SNAPSHOT);
+                if (ch.AppendDataFile && channelAction.parentCaller != ParentCaller.SNAPSHOT)
+                {
+                    ch.AppendDataFile = HelperMethods.CheckIfAndRememberAppendData(ch.ChannelNumber);
+                }
                 Services.LogService.WriteLogMessage(ch.masterController.GetSystemName(), "Starting Channel", ch.ChannelNumber, channelAction.parentCaller);
 
                 IsChannelSwitchIntervalReached = false;
