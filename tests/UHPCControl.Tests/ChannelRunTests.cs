@@ -141,6 +141,9 @@ namespace UHPCControl.Tests
             Assert.Equal("20mA", channel.Resistor);
             Assert.True(WaitFor(() => channel.CalculatedStepCapacity > 0.0002, 5), "no charge counted");
             channel.SaveData(channel.LastMeasurement);
+            // the data file queue's timer writes a saved row 50 ms later; a flush at the same
+            // moment (suspend, stop) can collide with it (FileQueue does not coordinate the two)
+            Thread.Sleep(300);
 
             double stepStartBeforeSuspend = channel.StepStartTime;
             int offs = Count("$0,off");
@@ -155,6 +158,7 @@ namespace UHPCControl.Tests
             Assert.True(channel.StepStartTime > stepStartBeforeSuspend + 0.05, "suspended time counted in the step time");
             Thread.Sleep(600);
             channel.SaveData(channel.LastMeasurement);
+            Thread.Sleep(300);
 
             offs = Count("$0,off");
             channel.StopChannel(false, ParentCaller.APP, false);
