@@ -296,7 +296,6 @@ namespace UHPC_Control
             {
                 suspendBeforeNextStep = false;
                 MyStatus = ChannelStatus.Suspended;
-                suspendTime = masterController.currentControllerTime;
                 LogService.SendCommunicationMessage(masterController.GetSystemName(), "Channel " + ChannelNumber + " suspended before step " + ActiveStep);
                 MailService.INSTANCE.NotifySuspendChannel(this);
             }
@@ -412,7 +411,6 @@ namespace UHPC_Control
                 try
                 {
                     MyStatus = ChannelStatus.Suspended;
-                    suspendTime = masterController.currentControllerTime;
                     if (byError)
                     {
                         InError = true;

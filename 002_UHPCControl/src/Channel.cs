@@ -255,8 +255,8 @@ namespace UHPC_Control
 
         #region Live values and times (controller hours)
 
-        public double VoltageValue { get => voltageValue; set { if (value == voltageValue) return; voltageValue = value; } }
-        public double CurrentValue { get => currentValue; set { if (value == currentValue) return; currentValue = value; } }
+        public double VoltageValue { get => voltageValue; set => voltageValue = value; }
+        public double CurrentValue { get => currentValue; set => currentValue = value; }
         public double ChamberTempValue { get => chamberTempValue; set { if (value == chamberTempValue) return; chamberTempValue = value; NotifyPropertyChanged(nameof(ChamberTemp)); } }
 
         public double lastSetCurrentValue;
