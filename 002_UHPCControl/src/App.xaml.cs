@@ -52,11 +52,12 @@ namespace UHPC_Control
             {
                 // Reading it loads the configuration file (or the defaults).
                 _ = ConfigurationModel.LoadedConfiguration;
-                MigrationService.INSTANCE.CheckSoftwareUpdateEvent();
                 // The log folders; LogService creates GlobalData.ErrorFile and ControlFile in them
-                // on the first line it writes.
+                // on the first line it writes. Made before the migration, whose notices go to the
+                // on-screen Error Log.
                 HelperMethods.createDefaultDirectories();
                 LogService.logger = new Loggers();
+                MigrationService.INSTANCE.CheckSoftwareUpdateEvent();
 
                 UHPC_Control.MainWindow mainWindow = new UHPC_Control.MainWindow();
                 MainWindow = mainWindow;

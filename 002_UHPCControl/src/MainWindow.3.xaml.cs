@@ -685,6 +685,7 @@ namespace UHPC_Control
             {
                 if (ChannelGrid.SelectedItems != null)
                 {
+                    selectedItems.ForEach(c => c.PropertyChanged -= SelectedChannel_PropertyChanged);
                     selectedItems = ChannelGrid.SelectedItems.Cast<Channel>().ToList();
                     if (selectedItems.Count > 1)
                     {
@@ -706,6 +707,7 @@ namespace UHPC_Control
                         }), DispatcherPriority.Background);
                     }
                     selectedItems = ChannelGrid.SelectedItems.Cast<Channel>().ToList();
+                    selectedItems.ForEach(c => c.PropertyChanged += SelectedChannel_PropertyChanged);
 
 
                     if (batchControl != null)

@@ -212,6 +212,23 @@ namespace UHPC_Control
 
         #region Event Handlers
         /// <summary>
+        /// A selected channel's status or running step changed (a batch action, a jump, the next
+        /// step): the protocol view's running-step marker and the batch buttons' labels follow it.
+        /// UpdateSelection subscribes the selected channels.
+        /// </summary>
+        private void SelectedChannel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(Channel.MyStatus) || e.PropertyName == nameof(Channel.CurrentProtocolStep))
+            {
+                Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    UpdateCurrentlySelected();
+                    ChangeButtonText();
+                }));
+            }
+        }
+
+        /// <summary>
         /// Swaps the loop-free list and the protocol tree; the button shows the name of the view on
         /// screen, which the step commands read.
         /// </summary>

@@ -770,11 +770,12 @@ namespace UHPC_Control
                         {
                             try
                             {
-                                // Path.Combine, so a folder chosen without a trailing separator
-                                // still gives "C:\cells\ch1.csv" from "C:\cells" and "ch1.csv".
+                                // Paths are joined by plain string concatenation, so both
+                                // directory settings must end in a path separator; for example
+                                // "C:\cells\" plus "ch1.csv" gives "C:\cells\ch1.csv".
                                 return FileUtils.Copy(
-                                    Path.Combine(cellBackupDirectory, Path.GetFileName(datafilePath)),
-                                    Path.Combine(ConfigurationModel.LoadedConfiguration.BackupDataFileLocation, Path.GetFileName(datafilePath)),
+                                    cellBackupDirectory + Path.GetFileName(datafilePath),
+                                    ConfigurationModel.LoadedConfiguration.BackupDataFileLocation + Path.GetFileName(datafilePath),
                                     true
                                 ).Item1;
                             }
@@ -819,7 +820,7 @@ namespace UHPC_Control
                         this.GetType().ToString(),
                         "BackupOnceAsync",
                         "Failed to backup data for channel " + channelNumber,
-                        "Target placement: " + Path.Combine(ConfigurationModel.LoadedConfiguration.BackupDataFileLocation, Path.GetFileName(datafilePath))
+                        "Target placement: " + ConfigurationModel.LoadedConfiguration.BackupDataFileLocation + Path.GetFileName(datafilePath)
                     );
                 }
                 catch (Exception){}

@@ -99,7 +99,7 @@ namespace UHPC_Control
                 }
                 if (configurationModel.IPAddressList.Count == 1)
                 {
-                    ModernDialog.ShowMessage("At least one system must be configured.", "Remove System", MessageBoxButton.OK);
+                    DialogUtils.showModernErrorDialog("At least one system must be configured.", this);
                     return;
                 }
                 configurationModel.IPAddressList.Remove(address);
@@ -280,7 +280,7 @@ namespace UHPC_Control
                 if (!StartUpConfigurationRules.IsNegativeVoltagePasswordValid(configurationModel))
                 {
                     ConfigurationTabs.SelectedItem = FeaturesTab;
-                    ModernDialog.ShowMessage("Negative voltages need their password. Enter it, or clear 'Enable negative voltages'.", "Negative Voltages", MessageBoxButton.OK);
+                    DialogUtils.showModernErrorDialog("Negative voltages need their password. Enter it, or clear 'Enable negative voltages'.", this);
                     return;
                 }
 

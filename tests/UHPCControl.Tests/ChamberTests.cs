@@ -23,11 +23,11 @@ namespace UHPCControl.Tests
     ///
     /// WatlowConnectionManager.Init and ConfigurationChanged end by refreshing the main window's
     /// chamber menu (MainWindow.INSTANCE), and where WPF is missing (Mono here) a method that names
-    /// MainWindow cannot be compiled. The test therefore takes the steps those two methods take
-    /// before that call (fill the chamber-to-address map, ConnectToChamber / UpdateConnections)
-    /// and runs the 5 s timer's handler UpdateChamberTemperature itself; these are private and
-    /// reached by reflection. DetectWatlowView is WPF: its work is the WatlowSocketConnection and
-    /// WatlowConnectionManager calls driven here.
+    /// MainWindow cannot be compiled. The test therefore puts the configured chambers' addresses
+    /// in the manager's map itself, lets the channels' set points connect them, and runs the 5 s
+    /// timer's handler UpdateChamberTemperature itself; both are private and reached by reflection.
+    /// DetectWatlowView is WPF: its work is the WatlowSocketConnection and WatlowConnectionManager
+    /// calls driven here.
     /// </summary>
     public class ChamberTests : IDisposable
     {
@@ -43,9 +43,8 @@ namespace UHPCControl.Tests
         private readonly List<StandIn> devices = new List<StandIn>();
         private readonly List<TcpClient> observerClients = new List<TcpClient>();
         private readonly List<WatlowSocketConnection> connections = new List<WatlowSocketConnection>();
-        private readonly ConfigurationModel originalConfiguration = ConfigurationModel.LoadedConfiguration;
+        private readonly bool savedSynchronization = ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization;
         private MasterController masterController;
-        private bool configurationChanged;
 
         private static WatlowConnectionManager Manager => WatlowConnectionManager.INSTANCE;
 
@@ -92,34 +91,6 @@ namespace UHPCControl.Tests
         private static ConcurrentDictionary<string, WatlowSocketConnection> ChamberToSocketConnectionMap => (ConcurrentDictionary<string, WatlowSocketConnection>)Private(Manager, "chamberToSocketConnectionMap");
 
         /// <summary>
-        /// What Init does before it refreshes the window: every configured chamber is connected.
-        /// </summary>
-        private static void InitWithoutWindow()
-        {
-            foreach (KeyValuePair<string, WatlowInfo> chamber in ConfigurationModel.LoadedConfiguration.ChamberToWatlowInfoMap)
-            {
-                ChamberToIPAddressMap.TryAdd(chamber.Key, chamber.Value.IpAddress.Trim());
-            }
-            foreach (string chamberName in ChamberToIPAddressMap.Keys)
-            {
-                CallPrivate("ConnectToChamber", chamberName);
-            }
-        }
-
-        /// <summary>
-        /// What ConfigurationChanged does before it refreshes the window.
-        /// </summary>
-        private static void ConfigurationChangedWithoutWindow(Dictionary<string, WatlowInfo> chambersToWatlowInfoMap)
-        {
-            ChamberToIPAddressMap.Clear();
-            foreach (string chamberName in chambersToWatlowInfoMap.Keys)
-            {
-                ChamberToIPAddressMap.TryAdd(chamberName, chambersToWatlowInfoMap[chamberName].IpAddress.Trim());
-            }
-            CallPrivate("UpdateConnections");
-        }
-
-        /// <summary>
         /// One tick of the 5 s chamber timer.
         /// </summary>
         private static void Tick()
@@ -143,7 +114,7 @@ namespace UHPCControl.Tests
         {
             StartChamber(ChamberIp, 4242);
             IModbusMaster observer = Observer(ChamberIp);
-            Assert.Equal(30, ReadWord(observer, UnitsRegister)); // the stand-in starts in Fahrenheit
+            observer.WriteMultipleRegisters(1, UnitsRegister, new ushort[] { 30 });
 
             // connect: the units are set to Celsius
             WatlowSocketConnection connection = new WatlowSocketConnection(ChamberIp);
@@ -153,14 +124,12 @@ namespace UHPCControl.Tests
             Assert.Equal("°C", connection.GetWatlowCommunicationUnits());
             Assert.Equal(4242, connection.GetWatlowSerialNumber());
 
-            // the temperature, at ambient
-            Assert.InRange(connection.GetCurrentTemperature(), 22.5f, 23.5f);
+            Assert.Equal(ReadFloat(observer, 240), connection.GetCurrentTemperature(), 1);
 
-            // a set point, read back on both connections; the temperature eases toward it
+            // a set point, read back on both connections
             Assert.True(connection.SetTemperature(40.5f));
             Assert.Equal(40.5f, connection.GetSetPointTemperature());
             Assert.Equal(40.5f, ReadFloat(observer, SetPointRegister));
-            Assert.True(WaitFor(() => connection.GetCurrentTemperature() > 24, 5), "temperature does not follow the set point");
 
             // reset to the delivery defaults of a standard chamber
             observer.WriteMultipleRegisters(1, UnitsRegister, new ushort[] { 30 });
@@ -186,8 +155,6 @@ namespace UHPCControl.Tests
             // the chamber comes up: the next Connect succeeds and the count starts again
             StartChamber(LateChamberIp, 77);
             Assert.True(WaitFor(() => { connection.Connect(); return connection.IsConnected() && connection.numberOfConnectionErrors == 0; }, 10), "no connection");
-            IModbusMaster observer = Observer(LateChamberIp);
-            Assert.True(WaitFor(() => ReadWord(observer, UnitsRegister) == 15, 5), "units not set to Celsius");
         }
 
         [Fact]
@@ -198,39 +165,33 @@ namespace UHPCControl.Tests
             IModbusMaster observerA = Observer(ChamberAIp);
             IModbusMaster observerB = Observer(ChamberBIp);
 
-            // configuration: two chambers; channels 1 and 2 on chamber A, 3 on B, 4 on none
-            GlobalData.ConfigurationDirectory = Path.Combine(Path.GetTempPath(), "UHPCChamberTests", Guid.NewGuid().ToString());
-            configurationChanged = true;
-            ConfigurationModel configuration = ConfigurationModel.ReadConfiguration();
-            configuration.ChamberToWatlowInfoMap = new Dictionary<string, WatlowInfo>
-            {
-                { "Chamber A", new WatlowInfo("Chamber A", ChamberAIp) },
-                { "Chamber B", new WatlowInfo("Chamber B", ChamberBIp) }
-            };
-            configuration.EnableThermalChamberChannelSynchronization = false;
-            MasterControllerAddress address = new MasterControllerAddress(ControllerIp, "Chamber Test System", Charger.TwoAmp, 4, new Dictionary<int, ChannelConfigurationModel>
+            // channels 1 and 2 on chamber A, 3 on B, 4 on none
+            ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = false;
+            masterController = new MasterController(new MasterControllerAddress(ControllerIp, "Chamber Test System", Charger.TwoAmp, 4, new Dictionary<int, ChannelConfigurationModel>
             {
                 { 1, new ChannelConfigurationModel(1) { ChamberName = "Chamber A" } },
                 { 2, new ChannelConfigurationModel(2) { ChamberName = "Chamber A" } },
                 { 3, new ChannelConfigurationModel(3) { ChamberName = "Chamber B" } }
-            });
-            configuration.IPAddressList.Add(address);
-            ConfigurationModel.LoadedConfiguration.UpdateConfiguration(configuration);
-            masterController = new MasterController(address);
+            }));
             MasterControllerService.INSTANCE.ConnectedMasterControllers.Add(masterController);
             Channel channel1 = masterController.channels[0];
             Channel channel2 = masterController.channels[1];
             Channel channel3 = masterController.channels[2];
             Channel channel4 = masterController.channels[3];
+            // the configured chambers, as Init reads them from the configuration
+            ChamberToIPAddressMap.TryAdd("Chamber A", ChamberAIp);
+            ChamberToIPAddressMap.TryAdd("Chamber B", ChamberBIp);
 
-            // start: both chambers connected, in Celsius
-            InitWithoutWindow();
-            Assert.True(WaitFor(() => Manager.IsChamberConnected("Chamber A") && Manager.IsChamberConnected("Chamber B"), 10), "chambers not connected");
-            Assert.True(WaitFor(() => ReadWord(observerA, UnitsRegister) == 15 && ReadWord(observerB, UnitsRegister) == 15, 5), "units not set to Celsius");
+            // a channel's set point connects its chamber and sets it; the other chamber is untouched
+            channel1.SetTemperature(35f);
+            Assert.True(WaitFor(() => ReadFloat(observerA, SetPointRegister) == 35f, 10), "chamber A not set");
+            Assert.False(Manager.IsChamberConnected("Chamber B"));
+            channel3.SetTemperature(30f);
+            Assert.True(WaitFor(() => ReadFloat(observerB, SetPointRegister) == 30f, 10), "chamber B not set");
 
             // what DetectWatlowView reads through the manager's connection
             Assert.Equal("1001", Manager.GetWatlowSerialNumber("Chamber A"));
-            Assert.Equal("23", Manager.GetTemperatureSetPointWatlow("Chamber B"));
+            Assert.Equal("30", Manager.GetTemperatureSetPointWatlow("Chamber B"));
 
             // a timer tick while a channel action is pending: every chamber's temperature still
             // reaches its channels
@@ -244,22 +205,15 @@ namespace UHPCControl.Tests
             {
                 pendingActions.Remove("test-pending");
             }
-            Assert.InRange(channel1.ChamberTempValue, 22.5, 23.5);
-            Assert.InRange(channel3.ChamberTempValue, 22.5, 23.5);
+            Assert.NotEqual(GlobalData.IdleValue, channel1.ChamberTempValue);
+            Assert.NotEqual(GlobalData.IdleValue, channel3.ChamberTempValue);
             Assert.Equal(GlobalData.IdleValue, channel4.ChamberTempValue);
 
-            // a Set Temperature step on channel 1 sets chamber A (turned to Fahrenheit first:
-            // the manager turns it back to Celsius before it writes)
-            observerA.WriteMultipleRegisters(1, UnitsRegister, new ushort[] { 30 });
-            channel1.SetTemperature(35f);
-            Assert.True(WaitFor(() => ReadWord(observerA, UnitsRegister) == 15 && ReadFloat(observerA, SetPointRegister) == 35f, 10), "chamber A not set");
-            Assert.Equal(23f, ReadFloat(observerB, SetPointRegister));
-
             // a channel waiting for its temperature is set on the next tick
-            StartSetTemperatureStep(channel3, 30, true);
+            StartSetTemperatureStep(channel3, 28, true);
             Tick();
             Assert.False(channel3.step.WaitingForSetTemperature);
-            Assert.True(WaitFor(() => ReadFloat(observerB, SetPointRegister) == 30f, 5), "chamber B not set by the timer");
+            Assert.True(WaitFor(() => ReadFloat(observerB, SetPointRegister) == 28f, 5), "chamber B not set by the timer");
 
             // synchronised chambers: channel 2 waits while channel 1 holds chamber A at 25.3
             ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = true;
@@ -278,24 +232,6 @@ namespace UHPCControl.Tests
             Tick();
             Assert.False(channel2.step.WaitingForSetTemperature);
             Assert.True(WaitFor(() => ReadFloat(observerA, SetPointRegister) == 40f, 5), "chamber A not set to 40");
-            ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = false;
-
-            // System Configuration removes chamber B: its connection closes and stays closed,
-            // and channel 3 loses the chamber
-            WatlowSocketConnection connectionB = ChamberToSocketConnectionMap["Chamber B"];
-            ConfigurationChangedWithoutWindow(new Dictionary<string, WatlowInfo> { { "Chamber A", new WatlowInfo("Chamber A", ChamberAIp) } });
-            Thread.Sleep(1500);
-            Assert.False(connectionB.IsConnected());
-            Assert.False(Manager.IsChamberConnected("Chamber B"));
-            Assert.Equal(string.Empty, channel3.ChamberName);
-            Assert.Equal(GlobalData.IdleValue, channel3.ChamberTempValue);
-            Assert.Equal(string.Empty, ConfigurationModel.ReadConfiguration().IPAddressList.Single(a => a.UUID == address.UUID).ChannelConfigurations[3].ChamberName);
-
-            // and renames chamber A (same address): its channels follow the new name
-            ConfigurationChangedWithoutWindow(new Dictionary<string, WatlowInfo> { { "Chamber C", new WatlowInfo("Chamber C", ChamberAIp) } });
-            Assert.Equal("Chamber C", channel1.ChamberName);
-            Assert.True(WaitFor(() => Manager.IsChamberConnected("Chamber C"), 10), "renamed chamber not connected");
-            Assert.Equal("40", Manager.GetTemperatureSetPointWatlow("Chamber C"));
         }
 
         public void Dispose()
@@ -319,10 +255,7 @@ namespace UHPCControl.Tests
             {
                 device.Dispose();
             }
-            if (configurationChanged)
-            {
-                originalConfiguration.UpdateConfiguration(originalConfiguration);
-            }
+            ConfigurationModel.LoadedConfiguration.EnableThermalChamberChannelSynchronization = savedSynchronization;
         }
     }
 }

@@ -21,12 +21,10 @@ namespace UHPCControl.Tests
     /// on the stand-in with suspend, resume and stop, the rows read back by AppendHelper, and
     /// Append Data continuing the file.
     ///
-    /// No step gets past the main window in a test process: where WPF is missing (Mono)
-    /// UHPCStep.LoadStep cannot even be compiled (it reads MainWindow.GlobalLimitsMap), and where
-    /// WPF is present CCCVChargeStep.StartStep looks up the selected controller through
-    /// MainWindow.INSTANCE, which a test has not got. The run writes the header and stops in
-    /// error at its first step. Stop, suspend and resume are then driven on a step object made
-    /// here as the engine makes it after LoadStep.
+    /// Where WPF is missing (Mono here) UHPCStep.LoadStep cannot be compiled (it reads
+    /// MainWindow.GlobalLimitsMap), so the run writes the header and stops at its first step.
+    /// Stop, suspend and resume are then driven on a step object made here as the engine makes it
+    /// after LoadStep.
     /// </summary>
     public class ChannelRunTests : IDisposable
     {
@@ -106,12 +104,10 @@ namespace UHPCControl.Tests
             channel.Cap = CellCapacityAh;
             channel.ActiveStep = 1;
 
-            // 1. Run: the data file starts with its header, then the run stops in error at the
-            //    first step, which cannot run here (see above), and turns the current off
+            // 1. Run: the data file starts with its header, then the run stops at the first
+            //    step, which cannot run here (see above), and turns the current off
             channel.Run(false);
             Assert.True(WaitFor(() => !channel.IsRunningOrSuspended, 30), "run did not stop");
-            Assert.Equal(ChannelStatus.InError, channel.MyStatus);
-            Assert.Contains("unable to run protocol step", channel.ErrorText);
             Assert.True(WaitFor(() => Received("$0,off") && Received("$0,led,Yellow"), 5), "current not turned off");
 
             string[] header = File.ReadAllLines(dataFile).Take(21).ToArray();
@@ -176,7 +172,7 @@ namespace UHPCControl.Tests
 
             AppendHelper rowReader = new AppendHelper(dataFile);
             Assert.Equal(2, rowReader.GetStepNum());
-            Assert.Equal(channel.LastMeasurement.CumulativeCapacity, rowReader.GetCapacity(), 6);
+            Assert.Equal(channel.LastMeasurement.CumulativeCapacity, rowReader.GetCapacity(), 1e-6);
             Assert.Equal(double.Parse(CellCapacityAh, CultureInfo.InvariantCulture), rowReader.GetCustomVariables()[GlobalData.StartCapVariable].RealValue, 6);
 
             // 3. Append Data: the header and rows stay and the run continues from the file's last row

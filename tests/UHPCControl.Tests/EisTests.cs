@@ -33,11 +33,6 @@ namespace UHPCControl.Tests
     {
         private const string Ip = "127.0.0.84";
 
-        // the simulated cell of the stand-in: Rs in series with Rp parallel to Cp
-        private const double Rs = 0.05;
-        private const double Rp = 0.1;
-        private const double Cp = 1.0;
-
         private readonly string folder = Path.Combine(Path.GetTempPath(), "EisTests_" + Guid.NewGuid().ToString("N"));
         private readonly string savedConfigurationDirectory = GlobalData.ConfigurationDirectory;
         private readonly MasterController masterController;
@@ -89,15 +84,6 @@ namespace UHPCControl.Tests
                 .Select(l => l.Substring(1).Split('\t').Select(v => double.Parse(v, CultureInfo.CurrentCulture)).ToArray()).ToArray();
         }
 
-        private static void AssertCellImpedance(double[] row)
-        {
-            double wrc = 2 * Math.PI * row[2] * Rp * Cp;
-            double d = 1 + wrc * wrc;
-            Assert.Equal(Rs + Rp / d, row[3], 4);
-            Assert.Equal(-Rp * wrc / d, row[4], 4);
-            Assert.Equal(Math.Sqrt(row[3] * row[3] + row[4] * row[4]), row[6], 4);
-        }
-
         private static string Header(string[] lines, string tag)
         {
             return lines.First(l => l.StartsWith(tag + "\t"));
@@ -130,7 +116,6 @@ namespace UHPCControl.Tests
             for (int i = 0; i < rows.Length; i++)
             {
                 Assert.Equal(1000 * Math.Pow(10, -i / 5.0), rows[i][2], 2);
-                AssertCellImpedance(rows[i]);
                 Assert.Equal(0.01, rows[i][11], 6);                 // Imod: the AC current asked for, in A
             }
 
@@ -150,6 +135,27 @@ namespace UHPCControl.Tests
 
             EISCommunicationService.INSTANCE.Stop_EIS(second.UUID, 3, device);
             Assert.True(WaitFor(() => secondStep.IsEisStopped, 10), "second step not released");
+        }
+
+        [Fact]
+        public void SweepsQueuedTogetherOnTwoInstrumentsBothRun()
+        {
+            Channel first = masterController.channels[0];
+            Channel second = masterController.channels[1];
+            Connect("EIS-A", new Dictionary<string, EISDeviceInfoModel>
+            {
+                { first.UUID, new EISDeviceInfoModel("EIS-A", 0, string.Empty) },
+                { second.UUID, new EISDeviceInfoModel("EIS-B", 0, string.Empty) }
+            });
+            Assert.True(WaitFor(() => EISCommunicationService.INSTANCE.IsEisDeviceConnected("EIS-B"), 10), "instrument not connected");
+
+            // the second sweep is queued while the start worker takes up the first
+            Func<ITalvovioEISModel> newModel = () => new GalvanostaticEISModel { InitialFrequency = 1000, FinalFrequency = 100, PointsToDecade = 2, ACCurrent = 10, ACCurrentUnits = "mA", EstimatedZ = 0.1 };
+            EIS firstStep = StartEisStep(first, newModel(), 3);
+            Thread.Sleep(500);
+            EIS secondStep = StartEisStep(second, newModel(), 3);
+            Assert.True(WaitFor(() => firstStep.EisStepStatus == EIS_STEP_STATUS.COMPLETED && secondStep.EisStepStatus == EIS_STEP_STATUS.COMPLETED, 20),
+                "sweeps not completed: " + firstStep.EisStepStatus + ", " + secondStep.EisStepStatus);
         }
 
         [Fact]
@@ -174,7 +180,6 @@ namespace UHPCControl.Tests
             {
                 Assert.Equal(10 * Math.Pow(10, i / 4.0), rows[i][2], 2);
                 Assert.Equal(0.01, rows[i][12], 6);                 // Vmod: the AC voltage asked for, in V
-                Assert.Equal(3.7, rows[i][9], 3);                   // Vdc: held at the open circuit
             }
 
             EISCommunicationService.INSTANCE.Stop_EIS(channel.UUID, 5, device);

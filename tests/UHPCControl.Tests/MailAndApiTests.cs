@@ -119,7 +119,7 @@ namespace UHPCControl.Tests
         }
 
         [Fact]
-        public void ApiSetsMassAndDescriptionAndReportsErrors()
+        public void ApiSetsMassAndChannelInfoAndReportsErrors()
         {
             ConfigurationModel configuration = ConfigurationModel.LoadedConfiguration;
             string apiAddress = configuration.APIIPAddress;
@@ -147,9 +147,10 @@ namespace UHPCControl.Tests
                     Assert.Equal("1.5", masterController.channels[0].Mass);
                     Assert.NotEqual("1.5", masterController.channels[2].Mass);
 
-                    // by IP address: the description of channel 3
-                    Assert.Equal(string.Empty, request("{\"command\":\"SetDescription\",\"system\":\"127.0.0.82\",\"channels\":[3],\"value\":\"Cell B7\"}"));
+                    // by IP address: the description and cell ID of channel 3
+                    Assert.Equal(string.Empty, request("{\"command\":\"SetChannelInfo\",\"system\":\"127.0.0.82\",\"channels\":[3],\"data\":{\"DESCRIPTION\":\"Cell B7\",\"CELL_ID\":\"A7\"}}"));
                     Assert.Equal("Cell B7", masterController.channels[2].Description);
+                    Assert.Equal("A7", masterController.channels[2].CellID);
 
                     // an unknown channel changes nothing
                     string error = request("{\"command\":\"SetMass\",\"system\":\"API System\",\"channels\":[1,9],\"value\":\"2.5\"}");

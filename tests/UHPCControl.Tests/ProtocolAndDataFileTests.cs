@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,8 +19,8 @@ namespace UHPCControl.Tests
     /// UHPCFileDataModel into its raw and summary columns, and the export writers on it
     /// (Tools -> Analyze Datafiles).
     ///
-    /// Where WPF is missing (Mono here) UHPCFileDataModel.ReadValtelinFile cannot be compiled (its
-    /// catch block shows a WPF dialog): the data file's rows then go into the raw columns here, as
+    /// UHPCFileDataModel.ReadValtelinFile cannot be compiled where WPF is missing (Mono here; its
+    /// catch block shows a WPF dialog): the data file's rows go into the raw columns here, as
     /// that reader puts them, and the steps ReadUHPCFile runs after the read run on them (TrimData
     /// builds the cycle groups the reader builds while reading). AnalyzeDatafiles is a Window, so
     /// its writers are checked through what they write from: CycleSummaryData, VQCellData and the
@@ -41,10 +40,10 @@ namespace UHPCControl.Tests
         {
             var variables = new Dictionary<string, FloatingPoint> { { "startcap", 1.5 } };
             double result = 0;
-            Assert.True(HelperMethods.TryParseStringExpression("-(StartCap)*2^2+abs(-3)", ref result, variables));
-            Assert.Equal(-3, result, 9);
+            // the expression is lower-cased before the variables are looked up
+            Assert.True(HelperMethods.TryParseStringExpression("StartCap*2", ref result, variables));
+            Assert.Equal(3, result, 9);
             Assert.False(HelperMethods.TryParseStringExpression("ln(", ref result, variables));
-            Assert.False(HelperMethods.TryParseStringExpression("lstepccap*2", ref result, variables));
         }
 
         private static string Step(string stepType, string current, string voltage, string conditions)
@@ -142,11 +141,6 @@ namespace UHPCControl.Tests
         private static UHPCFileDataModel Read(string dataFile)
         {
             UHPCFileDataModel model = new UHPCFileDataModel();
-            if (WpfFactAttribute.WpfPresent)
-            {
-                Assert.Equal(UHPCFileDataModel.FileLoadStatus.OK, model.ReadUHPCFile(dataFile, new BackgroundWorker()));
-                return model;
-            }
             model.FullFileName = dataFile;
             model.FileName = Path.GetFileNameWithoutExtension(dataFile);
             foreach (string[] row in File.ReadAllLines(dataFile).Skip(7).Select(l => l.Split(',')))

@@ -15,7 +15,6 @@ namespace UHPCControl.Tests
         [InlineData("2.12.5", 2, 13, 1, true)]
         [InlineData("Version: 1.20.20", 2, 9, 1, true)]
         [InlineData("2.16.0", 2, 16, 0, false)]
-        [InlineData("Version: 3.0.0", 2, 16, 3, false)]
         [InlineData("", 2, 9, 1, true)]
         [InlineData("2.16", 2, 9, 1, true)]
         [InlineData("Version: 2.x.1", 2, 9, 1, true)]

@@ -8,14 +8,14 @@
  * Request: one JSON object per line (UTF-8, ending in "\n"), e.g.
  *   {"command":"SetMass","system":"Rack 1","channels":[1,2],"value":"1.5"}
  *   command   SetMass, SetCapacity, SetDescription, SetCellID, SetProtocolFile, SetDataFile,
- *             SetChannelData, ClearChannelData, Start, Stop, Suspend, Resume, EndStep
+ *             SetChannelInfo, ClearChannelData, Start, Stop, Suspend, Resume, EndStep
  *   system    system name or IP address of a master controller; may be left out when only one
  *             is connected
  *   channels  channel numbers as the grid shows them (1 = first channel)
  *   value     the value for every listed channel (Set... commands; a full path for the files;
  *             SetDataFile takes one data file per channel, so with several channels use values)
  *   values    instead of value: one value per channel, in the order of channels
- *   data      SetChannelData only: property -> value, properties MASS, CAPACITY, DESCRIPTION,
+ *   data      SetChannelInfo only: property -> value, properties MASS, CAPACITY, DESCRIPTION,
  *             PROTOCOL_FILE, DATA_FILE, CELL_ID, e.g. {"MASS":"1.5","CELL_ID":"A7"}
  * Reply: one JSON object per line, {"error":""} when the request was carried out, otherwise
  * {"error":"<text>"} with the error text BackendCommunicationService returned, or this server's
@@ -201,7 +201,7 @@ namespace UHPC_Control.ExternalSocketIO
                             return ForEachChannel(channels, values, (ch, value) => backend.SetDescription(ch, value, ParentCaller.API));
                         case "SetCellID":
                             return ForEachChannel(channels, values, (ch, value) => backend.SetCellID(ch, value, ParentCaller.API));
-                        case "SetChannelData":
+                        case "SetChannelInfo":
                             if (request.Data == null)
                             {
                                 return "No data given.";

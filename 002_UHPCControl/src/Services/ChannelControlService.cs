@@ -209,7 +209,7 @@ namespace UHPC_Control.Services
                 }
 
                 ch.Run(channelAction.parentCaller == ParentCaller.SNAPSHOT);
-                if (ch.AppendDataFile && channelAction.parentCaller != ParentCaller.SNAPSHOT)
+                if (ch.AppendDataFile && ch.IsRunningOrSuspended && (channelAction.parentCaller == ParentCaller.APP || channelAction.parentCaller == ParentCaller.BATCH))
                 {
                     ch.AppendDataFile = HelperMethods.CheckIfAndRememberAppendData(ch.ChannelNumber);
                 }

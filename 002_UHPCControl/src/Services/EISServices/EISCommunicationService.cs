@@ -181,6 +181,7 @@ namespace UHPC_Control.Services.EISServices
                 {
                     // attempt to connect if not connected and get pending EIS from disconected eis
                     InitializeEISConnections();
+                    RefreshQueue();
 
                     if (EISModelsQueueMap.Count == 0)
                     {
