@@ -36,6 +36,20 @@ namespace UHPC_Control
                 return false;
             }
 
+            if (string.IsNullOrEmpty(newProtocolFilePath))
+            {
+                //Create a new protocol file with edited protocol
+                if (!CreateEditedProtocolFile(channel, protocolCollection))
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                channel.ProtocolFileName = Path.GetFileName(newProtocolFilePath);
+                channel.ProtocolFileNamePath = newProtocolFilePath;
+            }
+
             channel.Protocol = protocolCollection;
             channel.ProtocolNoLoops = protocolNoLoopsCollection;
 
@@ -44,16 +58,6 @@ namespace UHPC_Control
                 channel.CurrentProtocolStep = protocolNoLoopsCollection.ElementAt(channel.ActiveStep - 1);
                 channel.UpdateActiveDisplay(protocolNoLoopsCollection.ElementAt(channel.ActiveStep - 1));
                 channel.updateRunningProtocolStep();
-            }
-            if (string.IsNullOrEmpty(newProtocolFilePath))
-            {
-                //Create a new protocol file with edited protocol
-                CreateEditedProtocolFile(channel, protocolCollection);
-            }
-            else
-            {
-                channel.ProtocolFileName = Path.GetFileName(newProtocolFilePath);
-                channel.ProtocolFileNamePath = newProtocolFilePath;
             }
 
             return true;
@@ -146,7 +150,7 @@ namespace UHPC_Control
             }
         }
 
-        private void CreateEditedProtocolFile(Channel channel, ObservableCollection<ProtocolStep> protocolCollection)
+        private bool CreateEditedProtocolFile(Channel channel, ObservableCollection<ProtocolStep> protocolCollection)
         {
             try
             {
@@ -154,12 +158,13 @@ namespace UHPC_Control
                 ProtocolBuilder protocolBuilder = new ProtocolBuilder();
                 ProtocolModel protocolModel = protocolBuilder.BuildProtocolModel(protocolCollection, channel.charger);
                 //Set Temp protocol file
-                CreateEditedProtocolFile(channel, channel.ProtocolFileNamePath, protocolModel);
+                return CreateEditedProtocolFile(channel, channel.ProtocolFileNamePath, protocolModel);
             }
             catch (Exception e)
             {
                 LogService.WriteToErrorLog(GetType().ToString(), "CreateEditedProtocolFile",
                     "Error occurred while trying to save temporary protocol file for channel: " + channel.ChannelNumber, e.Message + " : " + e.StackTrace);
+                return false;
             }
         }
 
@@ -167,7 +172,7 @@ namespace UHPC_Control
         /// Method to create temporary protocol file and set it to the selected protocol 
         /// </summary>
         /// <param name="protocolModel">Protocol Model</param>
-        public void CreateEditedProtocolFile(Channel channel, string existingProtocolPath, ProtocolModel protocolModel)
+        public bool CreateEditedProtocolFile(Channel channel, string existingProtocolPath, ProtocolModel protocolModel)
         {
             try
             {
@@ -192,14 +197,19 @@ namespace UHPC_Control
                 {
                     Directory.CreateDirectory(GlobalData.DefaultEditedProtocolFileDirectory);
                 }
-                FileUtils.WriteAllText(absoluteTemporaryPath, json);
+                if (!FileUtils.WriteAllText(absoluteTemporaryPath, json).Item1)
+                {
+                    return false;
+                }
                 channel.ProtocolFileName = temporaryFileName;
                 channel.ProtocolFileNamePath = absoluteTemporaryPath;
+                return true;
             }
             catch (Exception e1)
             {
                 LogService.WriteToErrorLog(GetType().ToString(), "SetTemporaryProtocolFile",
                     "Error occurred while trying to save temporary protocol file for channel: " + channel.ChannelNumber, e1.StackTrace);
+                return false;
             }
         }
 

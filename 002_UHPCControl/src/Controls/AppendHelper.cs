@@ -296,8 +296,8 @@ namespace UHPC_Control.Controls
                 if (!FileUtils.Exists(appendHelper.GetProtocolPath()).Item1)
                 {
                     // If file doesn't exist, create it and set it
-                    MasterControllerService.INSTANCE.GetSelectedMasterController().ChannelControlUtils.CreateEditedProtocolFile(channel, appendHelper.GetProtocolPath(), appendHelper.GetProtocolModel());
-                    BackendCommunicationService.INSTANCE.SetProtocolFile(channel, channel.ProtocolFileNamePath, ParentCaller.APP);
+                    if (MasterControllerService.INSTANCE.GetSelectedMasterController().ChannelControlUtils.CreateEditedProtocolFile(channel, appendHelper.GetProtocolPath(), appendHelper.GetProtocolModel()))
+                        BackendCommunicationService.INSTANCE.SetProtocolFile(channel, channel.ProtocolFileNamePath, ParentCaller.APP);
                 }
                 else
                 {
