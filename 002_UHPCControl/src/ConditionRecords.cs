@@ -4,12 +4,14 @@ using System.Runtime.CompilerServices;
 
 namespace UHPC_Control
 {
-    public class Condition : INotifyPropertyChanging
+    public class Condition : INotifyPropertyChanging, INotifyPropertyChanged
     {
         public event PropertyChangingEventHandler PropertyChanging;
+        public event PropertyChangedEventHandler PropertyChanged;
         private void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
         {
             PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         private string conditionModifier;
