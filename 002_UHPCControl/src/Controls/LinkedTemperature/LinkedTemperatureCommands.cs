@@ -53,7 +53,7 @@ namespace UHPC_Control.Controls.LinkedTemperature
             Anchor.LinkedTempChannelList.Remove(channelToRemove.MyChannelNumber);
             if (Anchor.LinkedTempChannelList.Count == 0)
             {
-                UnSetAnchor();
+                Anchor.linkedTemperatureCommands.ClearAnchor(false);
             }
         }
 
@@ -74,8 +74,8 @@ namespace UHPC_Control.Controls.LinkedTemperature
 
         public void ClearAnchor(bool returnColor)
         {
-            RemoveAllChannelsLinkedToAnchor(returnColor);
             ClearColor(returnColor);
+            RemoveAllChannelsLinkedToAnchor(returnColor);
             UnSetAnchor();
             ConfigurationModel.LoadedConfiguration.SetTemperatureLinks(channel, channel.masterController.masterControllerAddress, false, string.Empty, new ObservableCollection<int>());
         }
