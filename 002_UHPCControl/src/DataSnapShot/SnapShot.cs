@@ -431,7 +431,8 @@ namespace UHPC_Control.DataSnapShot
             ObservableCollection<SnapShotModel> snapShots = new ObservableCollection<SnapShotModel>();
             try
             {
-                StreamReader sr = new StreamReader(new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+                using (StreamReader sr = new StreamReader(new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
                 bool first = false;
                 while (!sr.EndOfStream)
                 {
@@ -442,6 +443,7 @@ namespace UHPC_Control.DataSnapShot
                         SnapShotModel snap = ReadSingleSnapshotRecord(line.Split(','));                       
                         snapShots.Add(snap);
                     }
+                }
                 }
             }
             catch (Exception e)
@@ -587,7 +589,7 @@ namespace UHPC_Control.DataSnapShot
 
                                 if (final.Length == 5)
                                 {
-                                    snap.StepTime += " " + final[3] + " " + final[4] + " " + final[5];
+                                    snap.StepTime += " " + final[3] + " " + final[4];
                                 }
                             }
                             else if (line.Contains("Current"))
@@ -638,6 +640,8 @@ namespace UHPC_Control.DataSnapShot
                         this.SaveFileAsErrorAndDeleteOriginal(snapShotFilePath);
                         continue;
                     }
+                    fs.Close();
+                    sr.Close();
                     snap.ChannelNumber = c.ChannelNumber;
                     if (snap != null)
                     {
@@ -801,7 +805,7 @@ namespace UHPC_Control.DataSnapShot
             //do not check for missing files if we are opening snapshot with new datafile
             if (createNewDatafile)
             {
-                snapshots = snapshotDictionary.Values.ToList();
+                snapshots.RemoveAll(s => !snapshotDictionary.ContainsKey(s.ChannelNumber));
             }
             else
             {
@@ -821,7 +825,7 @@ namespace UHPC_Control.DataSnapShot
                         snapshotDictionary.Remove(error.ChannelNumber);
                     }
                 }
-                snapshots = snapshotDictionary.Values.ToList();
+                snapshots.RemoveAll(s => !snapshotDictionary.ContainsKey(s.ChannelNumber));
             }
         }
 
