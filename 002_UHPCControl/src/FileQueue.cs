@@ -85,15 +85,15 @@ namespace UHPC_Control
                 }
                 catch (Exception) // File write error
                 {
-                    SaveBuffer(); // This will create a clone data file which contains the lost data         
-                } finally
-                {
+                    try { SaveBuffer(); } catch (Exception) { } // This will create a clone data file which contains the lost data
                     // The queue is emptied even when both writes failed, so any lines still
                     // unwritten are dropped here.
-                    if (DumpQueue.Count > 0)
+                    lock (DumpQueue)
                     {
-                        DumpQueue.Clear();                    
+                        DumpQueue.Clear();
                     }
+                } finally
+                {
                     // Current error state is no longer relevant since we just saved a new datafile.
                     inError = false;
                 }
@@ -115,6 +115,7 @@ namespace UHPC_Control
                 // running or a backup is active.
                 MyTimer_Elapsed(null, null); // Call now      
                 
+                if (DumpQueue.Count == 0) return;
                 // Add corrupted file suffix
                 string cloneDF = Path.ChangeExtension(origDF, null) + "-LostData.csv";
                 // For example, data.csv gives data-LostData.csv, and if that already exists a
@@ -303,6 +304,7 @@ namespace UHPC_Control
                 fi.IsReadOnly = false;
             }
 
+            lock (DumpQueue)
             using (StreamWriter OutFile = new StreamWriter(fileName, Append))
             {
                 foreach (string str in DumpQueue) 
