@@ -220,7 +220,7 @@ namespace UHPC_Control
                 }
 
                 string directory = Path.GetDirectoryName(destinationPath);
-                if (!Directory.Exists(directory))
+                if (!String.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                 {
                     Directory.CreateDirectory(directory);
                 }
