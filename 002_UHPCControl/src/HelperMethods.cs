@@ -48,7 +48,7 @@ namespace UHPC_Control
         {
             if (string.IsNullOrEmpty(s)){
                 LogService.WriteToErrorLog(typeof(HelperMethods).ToString(), "ConvertStringToTUnits", "Time Unit Error", "Null string received while fetching Time units, defaulting to seconds");
-                return TUnits.Hours;
+                return TUnits.Secs;
             }
 
             switch (s.ToLower())
@@ -1002,7 +1002,11 @@ namespace UHPC_Control
             if (protocolStep.ControlLabel == "Constant Current Charge" || 
                 protocolStep.ControlLabel == "Constant Current Discharge" || 
                 protocolStep.ControlLabel == "CC-CV Charge" ||
-                protocolStep.ControlLabel == "CC-CV Discharge")
+                protocolStep.ControlLabel == "CC-CV Discharge" ||
+                protocolStep.ControlLabel == "Constant Resistance Charge" ||
+                protocolStep.ControlLabel == "Constant Power Charge" ||
+                protocolStep.ControlLabel == "Constant Resistance Discharge" ||
+                protocolStep.ControlLabel == "Constant Power Discharge")
             {
                 double volt = 0;
                 if ((runtimeValidation && TryParseStringExpression(protocolStep.Voltage, ref volt, channel.CustomVariables)) || double.TryParse(protocolStep.Voltage, out volt))
