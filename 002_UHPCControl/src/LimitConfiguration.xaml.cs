@@ -387,10 +387,10 @@ namespace UHPC_Control
             if (dialog.DialogResult == null || !dialog.DialogResult.Value) return;
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
                 if (charger != Charger.NOT_SET) RestoreDefaults(charger);
-            // Rebinds the grids to the reloaded entries for the selected charger; unlike
-            // ChargerSelected, this assigns the entries without CopyPaste.
-            this.SysLimits = SystemLimitsMap[ChargerSelected];
-            this.Glimits = GlobalLimitsMap[ChargerSelected];
+            // Rebinds the grids to the reloaded entries for the selected charger; like
+            // ChargerSelected, this assigns copies made with CopyPaste.
+            this.SysLimits = SystemLimitsMap[ChargerSelected].CopyPaste(LimitLevel.SYSTEM);
+            this.Glimits = GlobalLimitsMap[ChargerSelected].CopyPaste(LimitLevel.GLOBAL);
         }
 
         /// <summary>
@@ -428,8 +428,8 @@ namespace UHPC_Control
             foreach (Charger charger in Enum.GetValues(typeof(Charger)))
             {
                 if (charger == Charger.NOT_SET) continue;
-                MainWindow.GlobalLimitsMap[charger] = GlobalLimitsMap[charger];
-                MainWindow.SystemLimitsMap[charger] = SystemLimitsMap[charger];
+                MainWindow.GlobalLimitsMap[charger] = GlobalLimitsMap[charger].CopyPaste(LimitLevel.GLOBAL);
+                MainWindow.SystemLimitsMap[charger] = SystemLimitsMap[charger].CopyPaste(LimitLevel.SYSTEM);
 
                 HelperMethods.WriteSystemLimits(charger, false);
                 HelperMethods.WriteGlobalLimits(charger, false);
@@ -454,6 +454,7 @@ namespace UHPC_Control
                     {
                         if (channel.IsProtocolFileLoaded)
                         {
+                            conditionsImpacted.Clear();
                             HelperMethods.CheckConditionLimitsOnProtocol(channel.Protocol, ref conditionsImpacted, gl, channel);
                             if (conditionsImpacted.Count > 0)
                             {
