@@ -58,10 +58,10 @@ namespace UHPC_Control
         /// <param name="str"></param>
         public void AddCommunicationStr(string sourceSystem, string str)
         {
-            commCounter++;
+            int seq = System.Threading.Interlocked.Increment(ref commCounter);
             string dateTimeStr = DateTime.Now.ToString("MMMM dd, yyyy - hh:mm:ss tt");
             if (string.IsNullOrEmpty(sourceSystem)) sourceSystem = "No ID";
-            CommunicationLogBlock.Add(commCounter.ToString() + " | " + dateTimeStr + " | " + sourceSystem + " | " + str);
+            CommunicationLogBlock.Add(seq.ToString() + " | " + dateTimeStr + " | " + sourceSystem + " | " + str);
         }
 
         /// <summary>
@@ -72,9 +72,9 @@ namespace UHPC_Control
         {
             if (string.IsNullOrEmpty(sourceSystem)) sourceSystem = "No ID";
             LogService.WriteToErrorLog(this.GetType().ToString(), "AddErrorStr", sourceSystem.ToString() + "," + str, "");
-            errorCounter++;
+            int seq = System.Threading.Interlocked.Increment(ref errorCounter);
             string dateTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            ErrorLogBlock.Add(errorCounter.ToString() + " | " + dateTimeStr + " | " + sourceSystem + " | " + str);
+            ErrorLogBlock.Add(seq.ToString() + " | " + dateTimeStr + " | " + sourceSystem + " | " + str);
         }
     }
 }
