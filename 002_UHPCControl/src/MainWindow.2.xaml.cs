@@ -140,8 +140,8 @@ namespace UHPC_Control{
 
         private void cellMouseOver(object sender, RoutedEventArgs e){
             DataGridCell cell = sender as DataGridCell;
-            Channel dataContext = cell.DataContext as Channel;
-            if (cell != null) {
+            Channel dataContext = cell?.DataContext as Channel;
+            if (cell != null && dataContext != null && cell.Column != null && cell.Column.Header != null) {
                 if (GlobalData.DataFileNameColumnName.Equals(cell.Column.Header.ToString())) {
                     if(!String.IsNullOrEmpty(dataContext.DataFileName)){
                         ToolTip toolTip = new ToolTip();
@@ -184,7 +184,7 @@ namespace UHPC_Control{
             try{
                 DataGridCell cell = sender as DataGridCell;
                 Channel dataContext = cell.DataContext as Channel;
-                var selectedChannelItemRow = (DataGridRow)ChannelGrid.ItemContainerGenerator.ContainerFromIndex(int.Parse(dataContext.ChannelNumber) - 1);
+                var selectedChannelItemRow = (DataGridRow)ChannelGrid.ItemContainerGenerator.ContainerFromItem(dataContext);
                 if (dataContext != null && cell.Column.Header != null && !dataContext.IsRunningOrSuspended ) {
                     if (GlobalData.DataFileNameColumnName.Equals(cell.Column.Header.ToString())){
                         ChannelGrid.UnselectAll();
