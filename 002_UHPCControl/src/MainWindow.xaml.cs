@@ -602,9 +602,23 @@ namespace UHPC_Control
         public async Task StopBackupLoopAsync()
         {
             _backupCts.Cancel();
-            await _backupTask; // wait for loop to exit
+            try
+            {
+                await _backupTask; // wait for loop to exit
+            }
+            catch (OperationCanceledException)
+            {
+                // expected on shutdown
+            }
 
-            await Task.WhenAll(_backupTask, Task.WhenAll(_immediateTasks));
+            try
+            {
+                await Task.WhenAll(_immediateTasks);
+            }
+            catch (OperationCanceledException)
+            {
+                // expected on shutdown
+            }
         }
 
         /// <summary>
