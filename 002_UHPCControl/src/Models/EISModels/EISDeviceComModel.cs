@@ -151,6 +151,7 @@ namespace UHPC_Control.Models.EISModels
                         break;
                     lock (IMX8LockObject)
                     {
+                        IMX8ActionEvent.Reset();
                         try
                         {
                             IMX8PendingAction?.Invoke();
@@ -164,7 +165,6 @@ namespace UHPC_Control.Models.EISModels
                             IMX8PendingAction = null;
                         }
                     }
-                    IMX8ActionEvent.Reset();
                 }
                 CloseIMX8Connection();
             });
@@ -185,7 +185,7 @@ namespace UHPC_Control.Models.EISModels
         {
             lock (IMX8LockObject)
             {
-                IMX8PendingAction = action;
+                IMX8PendingAction += action;
                 IMX8ActionEvent.Set();
             }
         }
@@ -557,7 +557,7 @@ namespace UHPC_Control.Models.EISModels
 
                 if (!IsConnected || !IsIMX8ConnectedIfConfigured)
                 {
-                    Cleanup();
+                    Cleanup(EIS_STEP_STATUS.STOPPED_USER);
                     return;
                 }
 
