@@ -134,7 +134,7 @@ namespace UHPC_Control.Models.PlotModels
       if (LastCycle == null)
       {
         DischargeEndPointCapacity = -DischargeCapacity;
-        ChargeEndPointCapacity = ChargeCapacity - DischargeEndPointCapacity;
+        ChargeEndPointCapacity = ChargeCapacity + DischargeEndPointCapacity;
         ChargeSlippage = 0;
         DischargeSlippage = 0;
       }
