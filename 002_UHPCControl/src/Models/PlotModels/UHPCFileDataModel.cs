@@ -770,7 +770,7 @@ namespace UHPC_Control.Models.PlotModels
                     MyStrings.Add("Time");
                     MyStrings.Add("Voltage");
                 }
-                MaxPointCount = Math.Max(MaxPointCount, VDrops.Count - 1);
+                MaxPointCount = Math.Max(MaxPointCount, VDrops.Count);
                 using (StreamWriter MySW = new StreamWriter(filepath, false))
                 {
                     //Write the header
@@ -977,10 +977,13 @@ namespace UHPC_Control.Models.PlotModels
                 i = SelectedCycle.ChargeStartPoint;
                 j = SelectedCycle.ChargeEndPoint;
 
-                MyZeroPoint = MySumQ[i];
-                for (int k = i; k <= j; k++)
+                if (i >= SelectedCycle.MyFirstPoint && i <= SelectedCycle.MyLastPoint && j <= SelectedCycle.MyLastPoint)
                 {
-                    RawColumns[(int)RawUHPCColumns.caprawCH].DoubleData()[k] = MySumQ[k] - MyZeroPoint;
+                    MyZeroPoint = MySumQ[i];
+                    for (int k = i; k <= j; k++)
+                    {
+                        RawColumns[(int)RawUHPCColumns.caprawCH].DoubleData()[k] = MySumQ[k] - MyZeroPoint;
+                    }
                 }
                 ////For the Discharge
                 i = SelectedCycle.DischargeStartPoint;
@@ -1046,7 +1049,7 @@ namespace UHPC_Control.Models.PlotModels
                 }
                 //charge end point
                 LoopFinished = false;
-                for (int p = j; p >= 0; p--)
+                for (int p = j; p >= i; p--)
                 {
                     I = StateNum[p];
                     if (I == 1 || I == 7 || I == 8)
@@ -1099,7 +1102,7 @@ namespace UHPC_Control.Models.PlotModels
                 }
                 //discharge end point
                 LoopFinished = false;
-                for (int p = j; p >= 0; p--)
+                for (int p = j; p >= i; p--)
                 {
                     I = StateNum[p];
                     if (I == 2 || I == 9 || I == 10)
@@ -1479,7 +1482,7 @@ namespace UHPC_Control.Models.PlotModels
                                     MySumCh = Convert.ToDouble(SArr[7].Replace(",", ""));
 
                                     int calcState = 0;
-                                    int stepTypeNum = Convert.ToInt32(SArr[13].Replace(",", ""));
+                                    int stepTypeNum = SArr.Count() > 13 ? Convert.ToInt32(SArr[13].Replace(",", "")) : 0;
                                     if (SArr.Count() > 14)
                                     {
                                         calcState = Convert.ToInt32(SArr[14].Replace(",", ""));
@@ -1498,7 +1501,10 @@ namespace UHPC_Control.Models.PlotModels
                                             {
                                                 // Change last entry to 2-> last point of charge is end of CH and start of charge
                                                 List<int> rawSteps = RawColumns[(int)RawUHPCColumns.state].IntegerData();
-                                                rawSteps[rawSteps.Count - 1] = 2;
+                                                if (rawSteps.Count > 0)
+                                                {
+                                                    rawSteps[rawSteps.Count - 1] = 2;
+                                                }
                                                 isDischarging = true;
                                             }
                                         }
