@@ -554,7 +554,7 @@ namespace UHPC_Control
                             {
                                 valN.Add(GetNthIndex(lines[l], " and ", k), " and ");
                             }
-                            var valSorted = from x in valN orderby x.Key descending select x;
+                            var valSorted = from x in valN orderby x.Key ascending select x;
 
                             stepCondition.ConditionDetails = new List<ConditionDetailsModel>();
                             if (orCount != 0 || andCount != 0)
@@ -729,7 +729,7 @@ namespace UHPC_Control
                         currentProtocolStep.Current = current;
                         string voltage = "0.0";
                         firstColonInd = GetNthIndex(lines[i], " to ", 1);
-                        firstColonInd += " to ".Length - 1;
+                        if (firstColonInd != -1) firstColonInd += " to ".Length - 1;
                         aPos = lines[i].IndexOf(" V");
                         if (firstColonInd != -1 && aPos != -1 && aPos > firstColonInd)
                         {
