@@ -126,31 +126,29 @@ namespace UHPC_Control
                 // appear in the summary.
                 case "Loop":
                     return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel;
-                // The text after "at" is the name of the PUnits value converted from
-                // CurrentUnitSelected. Neither Power nor PowerUnitSelected is read for this
-                // summary.
+                // The text after "at" is Power followed by the name of the PUnits value converted
+                // from PowerUnitSelected.
                 case "Constant Power Charge":
                     {
-                        PUnits PUnit = HelperMethods.ConvertStringToPUnits(CurrentUnitSelected);
-                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + PUnit.ToString() + " to " + Voltage + "V";
+                        PUnits PUnit = HelperMethods.ConvertStringToPUnits(PowerUnitSelected);
+                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + Power + PUnit.ToString() + " to " + Voltage + "V";
                     }
                 case "Constant Power Discharge":
                     {
-                        PUnits PUnit = HelperMethods.ConvertStringToPUnits(CurrentUnitSelected);
-                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + PUnit.ToString() + " to " + Voltage + "V";
+                        PUnits PUnit = HelperMethods.ConvertStringToPUnits(PowerUnitSelected);
+                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + Power + PUnit.ToString() + " to " + Voltage + "V";
                     }
-                // The text after "at" is the name of the RUnits value converted from
-                // CurrentUnitSelected. Neither Resistance nor ResistanceUnitSelected is read for
-                // this summary.
+                // The text after "at" is Resistance followed by the name of the RUnits value
+                // converted from ResistanceUnitSelected.
                 case "Constant Resistance Charge":
                     {
-                        RUnits RUnit = HelperMethods.ConvertStringToRUnits(CurrentUnitSelected);
-                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + RUnit.ToString() + " to " + Voltage + "V";
+                        RUnits RUnit = HelperMethods.ConvertStringToRUnits(ResistanceUnitSelected);
+                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + Resistance + RUnit.ToString() + " to " + Voltage + "V";
                     }
                 case "Constant Resistance Discharge":
                     {
-                        RUnits RUnit = HelperMethods.ConvertStringToRUnits(CurrentUnitSelected);
-                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + RUnit.ToString() + " to " + Voltage + "V";
+                        RUnits RUnit = HelperMethods.ConvertStringToRUnits(ResistanceUnitSelected);
+                        return "Step: " + LineNumber + " Cycle: " + CycleNumber + " " + ControlLabel + " at " + Resistance + RUnit.ToString() + " to " + Voltage + "V";
                     }
                 case "Open Circuit Storage":
                     {
@@ -329,8 +327,7 @@ namespace UHPC_Control
         string currentUnitSelected;
 
         /// <summary>
-        /// ToString reads this unit for every current, power and resistance label, not just the
-        /// current ones.
+        /// ToString reads this unit for the current-controlled labels.
         /// </summary>
         public string CurrentUnitSelected
         {
@@ -625,7 +622,7 @@ namespace UHPC_Control
 
         double power;
         /// <summary>
-        /// Carried over by copy but not read by ToString.
+        /// Carried over by copy and printed by ToString for power steps.
         /// </summary>
         public double Power
         {
@@ -642,7 +639,7 @@ namespace UHPC_Control
 
         double resistance;
         /// <summary>
-        /// Carried over by copy but not read by ToString.
+        /// Carried over by copy and printed by ToString for resistance steps.
         /// </summary>
         public double Resistance
         {
@@ -752,8 +749,7 @@ namespace UHPC_Control
         }
 
         /// <summary>
-        /// Unlike the other setters, this one raises no PropertyChanged, so a bound view only sees
-        /// a new value when it reads the property again.
+        /// Stores the value and raises PropertyChanged when it differs.
         /// </summary>
         public string TemperatureTarget
         {
@@ -763,6 +759,7 @@ namespace UHPC_Control
                 if (value != temperatureTarget)
                 {
                     temperatureTarget = value;
+                    NotifyPropertyChanged();
                 }
             }
         }
