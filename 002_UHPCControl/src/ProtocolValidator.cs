@@ -71,6 +71,7 @@ namespace UHPC_Control
         {
             this.channel = channel;
             this.protocolFileAbsolutePath = protocolFileAbsolutePath;
+            this.readInCharger = charger;
             readInProtocols = new ObservableCollection<ProtocolStep>();
             if (protocolSteps != null)
             {
