@@ -458,7 +458,7 @@ namespace UHPC_Control.Services
                 case ChannelProperty.CELL_ID:
                     return SetCellID(ch, value, parentCaller);
                 default:
-                    LogService.WriteToErrorLog(GetType().ToString(), "SetProperty", "Unknown property detected: prop", string.Empty);
+                    LogService.WriteToErrorLog(GetType().ToString(), "SetProperty", "Unknown property detected: " + prop, string.Empty);
                     switch (parentCaller)
                     {
                         case ParentCaller.APP:
