@@ -108,14 +108,17 @@ namespace UHPC_Control.Services
 
         private void ChannelWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            while (ActionsCollection.Count != 0)
+            while (true)
             {
                 if (channelWorker.CancellationPending)
                 {
                     return;
                 }
 
-                ExecutingAction = ActionsCollection.Take();
+                if (!ActionsCollection.TryTake(out ExecutingAction, 100))
+                {
+                    continue;
+                }
 
                 switch (ExecutingAction.action)
                 {
@@ -625,8 +628,8 @@ namespace UHPC_Control.Services
                 return "Maximum queue limit reached. Please try again in a minute. If the issue continues, contact VALTELIN";
             }
 
-            ActionsCollection.Add(new ChannelAction(channel, action, pc));
             ActionsCollectionChannels.Add(key);
+            ActionsCollection.Add(new ChannelAction(channel, action, pc));
 
             if (!channelWorker.IsBusy)
             {
