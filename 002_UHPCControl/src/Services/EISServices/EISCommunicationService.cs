@@ -21,6 +21,7 @@ namespace UHPC_Control.Services.EISServices
         private ConcurrentDictionary<String, EISDeviceComModel> EISDeviceToCommMap;
         private BlockingCollection<StartStopModelInfo> EISModelsToStop;
         private static Object startStoplock = new Object();
+        private static Object queueLock = new Object();
         private System.Timers.Timer fallBackTimer;
 
         public static EISCommunicationService INSTANCE
@@ -202,6 +203,10 @@ namespace UHPC_Control.Services.EISServices
                         }
                     }
                 }
+                if (EISModelsToStop.Any() && !StopEISWorker.IsBusy)
+                {
+                    StopEISWorker.RunWorkerAsync();
+                }
             }
             catch (Exception ex)
             {
@@ -265,17 +270,20 @@ namespace UHPC_Control.Services.EISServices
 
         private void CheckAndStopEISDevice_DoWork(object sender, DoWorkEventArgs e)
         {
-            lock (startStoplock)
+            do
             {
-                while (EISModelsToStop.Any())
+                lock (startStoplock)
                 {
-                    var model = EISModelsToStop.Take();
-                    StopEisDevice(model);
-                    Thread.Sleep(10); //allow other channle to be added to the queue.
+                    while (EISModelsToStop.Any())
+                    {
+                        var model = EISModelsToStop.Take();
+                        StopEisDevice(model);
+                        Thread.Sleep(10); //allow other channle to be added to the queue.
+                    }
                 }
-            }
 
-            RefreshQueue();
+                RefreshQueue();
+            } while (EISModelsToStop.Any());
         }
 
         private void StopEisDevice(StartStopModelInfo modelToStop)
@@ -295,6 +303,7 @@ namespace UHPC_Control.Services.EISServices
                     return;
                 }
 
+                lock (queueLock)
                 if (EISModelsQueueMap.ContainsKey(modelToStop.DeviceName))
                 {
                     var newModelsQueue = new ConcurrentQueue<StartStopModelInfo>();
@@ -388,19 +397,22 @@ namespace UHPC_Control.Services.EISServices
         {
             try
             {
-                if (EISModelsQueueMap.ContainsKey(DeviceName))
+                lock (queueLock)
                 {
-                    EISModelsQueueMap[DeviceName].Enqueue(model);
-                }
-                else
-                {
-                    var infoQueue = new ConcurrentQueue<StartStopModelInfo>();
-                    infoQueue.Enqueue(model);
+                    if (EISModelsQueueMap.ContainsKey(DeviceName))
+                    {
+                        EISModelsQueueMap[DeviceName].Enqueue(model);
+                    }
+                    else
+                    {
+                        var infoQueue = new ConcurrentQueue<StartStopModelInfo>();
+                        infoQueue.Enqueue(model);
 
-                    EISModelsQueueMap.TryAdd(DeviceName, infoQueue);
-                }
+                        EISModelsQueueMap.TryAdd(DeviceName, infoQueue);
+                    }
 
-                SetQueuePositions(DeviceName);
+                    SetQueuePositions(DeviceName);
+                }
             }
             catch (Exception e)
             {
@@ -422,7 +434,11 @@ namespace UHPC_Control.Services.EISServices
                 int i = 0;
                 foreach (var modelInfo in EISModelsQueueMap[DeviceName])
                 {
-                    queuedChannelPosition.Add(modelInfo.ChannelUUID, i++);
+                    if (!queuedChannelPosition.ContainsKey(modelInfo.ChannelUUID))
+                    {
+                        queuedChannelPosition.Add(modelInfo.ChannelUUID, i);
+                    }
+                    i++;
                 }
 
                 foreach (var masterController in MasterControllerService.INSTANCE.ConnectedMasterControllers)
