@@ -39,6 +39,7 @@ namespace UHPC_Control.Services
         private List<MasterController> connectedMasterControllers = new List<MasterController> ();
 
         private ConcurrentBag<string> newlyConnectedIPs = new ConcurrentBag<string>();
+        private readonly object newlyConnectedIPsLock = new object();
         private bool started = false;
         private Timer AskToLoadFromSnapshotTimer;
 
@@ -79,7 +80,10 @@ namespace UHPC_Control.Services
             }
             LogService.WriteToErrorLog(nameof(MasterControllerService), nameof(GetSelectedMasterController), "Selected Master Controller not found, creating default", "");
             MasterController m2 = new MasterController(MasterControllerAddress.BuildDefault());
-            INSTANCE.ConnectedMasterControllers.Add(m2);
+            lock (_lock)
+            {
+                INSTANCE.ConnectedMasterControllers.Add(m2);
+            }
             MainWindow.INSTANCE._IPAddress = m2.GetIPAddress();
             m2.SnapShotService.resetLoadedSnapShots();
             return m2;
@@ -118,7 +122,12 @@ namespace UHPC_Control.Services
         private void PingAllControllers(object sender, ElapsedEventArgs e)
         {
             pingTimer.Interval = ConfigurationModel.LoadedConfiguration.PingInterval * 1000;
-            foreach (MasterController m in ConnectedMasterControllers)
+            List<MasterController> controllers;
+            lock (_lock)
+            {
+                controllers = connectedMasterControllers.ToList();
+            }
+            foreach (MasterController m in controllers)
             {
                 m.SocketConnectionToEthernetController.Ping();
             }
@@ -127,7 +136,12 @@ namespace UHPC_Control.Services
 
         private void CheckReconnect(object sender, ElapsedEventArgs e)
         {
-            foreach (MasterController c in ConnectedMasterControllers)
+            List<MasterController> controllers;
+            lock (_lock)
+            {
+                controllers = connectedMasterControllers.ToList();
+            }
+            foreach (MasterController c in controllers)
             {
                 if (c.SocketConnectionToEthernetController != null)
                 {
@@ -167,7 +181,12 @@ namespace UHPC_Control.Services
             AskToLoadFromSnapshotTimer.Stop();
 
             bool isAnySnapshotViewOpen = false;
-            foreach (MasterController masterController in ConnectedMasterControllers)
+            List<MasterController> controllers;
+            lock (_lock)
+            {
+                controllers = connectedMasterControllers.ToList();
+            }
+            foreach (MasterController masterController in controllers)
             {
                 if (masterController.SnapShotService.snapShotViewOpen)
                 {
@@ -178,7 +197,7 @@ namespace UHPC_Control.Services
                         break;
                     }
                     //update the collection of newly connect addresses and clear all which are already being viewed
-                    lock (newlyConnectedIPs)
+                    lock (newlyConnectedIPsLock)
                     {
                         newlyConnectedIPs = new ConcurrentBag<string>(newlyConnectedIPs.Where(ip => ip != masterController.GetIPAddress()));
                     }
@@ -187,7 +206,7 @@ namespace UHPC_Control.Services
             }
             while (!isAnySnapshotViewOpen && newlyConnectedIPs.TryTake(out var ip))
             {
-                foreach (MasterController masterController in ConnectedMasterControllers)
+                foreach (MasterController masterController in controllers)
                 {
                     if (masterController.GetIPAddress() == ip)
                     {
@@ -222,7 +241,10 @@ namespace UHPC_Control.Services
                 return;
             }
             masterController.AlreadyAskedForSnapShots = true;
-            INSTANCE.newlyConnectedIPs.Add(masterController.GetIPAddress());
+            lock (INSTANCE.newlyConnectedIPsLock)
+            {
+                INSTANCE.newlyConnectedIPs.Add(masterController.GetIPAddress());
+            }
         }
 
         public bool ReconfigureIPAddresses()
@@ -388,7 +410,7 @@ namespace UHPC_Control.Services
             {
                 StringBuilder sb = new StringBuilder(); 
                 bool isAnyChannelIsRunning = false;
-                foreach(String channelUUID in channelToInfoMap.Keys)
+                foreach(String channelUUID in channelToInfoMap.Keys.ToList())
                 {
                     ChannelConfigurationModel config = GetChannelConfigurationByUUID(channelUUID);
                     if (config == null)
