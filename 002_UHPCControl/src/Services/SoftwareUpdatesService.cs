@@ -303,7 +303,12 @@ namespace UHPC_Control.Services
             {
 
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-                string html = new StreamReader(WebRequest.Create(GlobalData.VALTELINCustomerAreaURL).GetResponse().GetResponseStream()).ReadToEnd();
+                string html;
+                using (WebResponse response = WebRequest.Create(GlobalData.VALTELINCustomerAreaURL).GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    html = reader.ReadToEnd();
+                }
                 html = html.Substring(html.IndexOf("UHPC Control"));
                 int startIndex = html.IndexOf("(");
                 int endIndex = html.IndexOf(")");
