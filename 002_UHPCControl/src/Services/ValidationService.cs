@@ -587,6 +587,7 @@ namespace UHPC_Control.Services
                 if (isSnoozed)
                 {
                     System.Timers.Timer timer = new System.Timers.Timer(3600000);
+                    timer.AutoReset = false;
                     if (capacityWarningTriggered)
                     {
                         GlobalData.SnoozeUserCapacityWarning = true;
@@ -597,6 +598,7 @@ namespace UHPC_Control.Services
                         GlobalData.SnoozeUserMassWarning = true;
                         timer.Elapsed += OnSnoozeMassEvent;
                     }
+                    timer.Elapsed += (s, args) => timer.Dispose();
                     timer.Start();
                     return string.Empty;
                 }
@@ -621,6 +623,10 @@ namespace UHPC_Control.Services
             StringBuilder channelNumBuilder = new StringBuilder();
             foreach (Channel cToRemove in channelsToBlock)
             {
+                if (!((capacityWarningTriggered && "1.000".Equals(cToRemove.Cap)) || (massWarningTriggered && "1.000".Equals(cToRemove.Mass))))
+                {
+                    continue;
+                }
                 cToRemove.ActiveStep = 1;//Every query to mass and cap should start at step 1
                 channelNumBuilder.Append(cToRemove.MyChannelNumber).Append(", ");
                 channelsList.Remove(cToRemove);
