@@ -73,7 +73,7 @@ namespace UHPC_Control
                 else
                 {
                     if (ps.IsLoop)
-                        AddLoopToList(ps.ChildControlList, pLoopList, pLoopListIndex--);
+                        AddLoopToList(ps.ChildControlList, pLoopList, pLoopListIndex - 1);
                 }
             }
         }
@@ -117,7 +117,8 @@ namespace UHPC_Control
             ProtocolStep sc = (ProtocolStep)tb.DataContext;
             if (!string.IsNullOrEmpty(tb.Text))
             {
-                if (Int32.Parse(tb.Text) > sc.OnLoop)
+                int value;
+                if (!Int32.TryParse(tb.Text, out value) || value > sc.OnLoop)
                 {
                     tb.Text = sc.OnLoop.ToString();
                 }
