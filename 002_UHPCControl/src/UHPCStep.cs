@@ -742,7 +742,7 @@ namespace UHPC_Control
                             {
                                 LogService.WriteToErrorLog(GetType().ToString(), "CheckAndSaveCustomVariableData",
                                     "Invalid Left side condition found : " + conditionStatement.LeftSideCondition, string.Empty);
-                        
+                                cond = false;
                                 continue;
                             }
 
@@ -1371,7 +1371,7 @@ namespace UHPC_Control
                     EmergencyErrCount++;
                 }
 
-                if (NewCurrent && I > globalLimits.CurrentOperation.UpperValue && I != 0)
+                if (NewCurrent && Math.Abs(I) > globalLimits.CurrentOperation.UpperValue && I != 0)
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "CheckGlobalOperationLimits",
                         "Current: " + I2 + "exceeded global operation upper limit", HelperMethods.ChannelPlusOne(MyChannel.ChannelNumber));
@@ -1446,7 +1446,7 @@ namespace UHPC_Control
                     EmergencyErrCount++;
                 }
 
-                if (NewCurrent && I > MyChannel.CurrentProtocolStep.SLimits.CurrentOperation.UpperValue && I != 0)
+                if (NewCurrent && Math.Abs(I) > MyChannel.CurrentProtocolStep.SLimits.CurrentOperation.UpperValue && I != 0)
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "CheckStepOperationLimits",
                         "Current: " + I2 + "exceeded step operation upper limit", HelperMethods.ChannelPlusOne(MyChannel.ChannelNumber));
