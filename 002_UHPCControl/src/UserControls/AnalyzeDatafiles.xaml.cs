@@ -493,6 +493,7 @@ namespace UHPC_Control.UserControls
                     // Logs the stack trace of a failure while the progress dialog is being set up
                     // or run.
                     LogService.WriteToErrorLog(this.GetType().ToString(), "GenerateFilesBtn_Click", "Generate Export Data Error", ex.StackTrace);
+                    errorMessage = ex.Message;
                 }
                 finally {
                     Mouse.OverrideCursor = null;
@@ -681,7 +682,7 @@ namespace UHPC_Control.UserControls
 						var newStr = newSR.ReadLine();
 						// Two lines that each contain the other are identical, so any difference
 						// in a line is reported.
-						if (!oldStr.Contains(newStr) || !newStr.Contains(oldStr)) {
+						if (newStr == null || !oldStr.Contains(newStr) || !newStr.Contains(oldStr)) {
 							Console.WriteLine("Issue" + FileName);
 						}
 					}
@@ -771,6 +772,10 @@ namespace UHPC_Control.UserControls
 					// Adds an empty cell for the Cycle column when that column is written.
 					line.Add("");
 				}
+				if(exportType.Equals(ExportDataReferenceType.BOTH) || exportType.Equals(ExportDataReferenceType.TIME)) {
+					// Adds an empty cell for the Time column when that column is written.
+					line.Add("");
+				}
 				for (int i = 0; i < selectedItems.Count; i++) {
 					if(i == 0) {
 						// The data file's name without extension goes in the first cell of the
@@ -779,10 +784,6 @@ namespace UHPC_Control.UserControls
 					} else {
 						line.Add("");
 					}
-				}
-				if(exportType.Equals(ExportDataReferenceType.BOTH) || exportType.Equals(ExportDataReferenceType.TIME)) {
-					// Adds an empty cell for the Time column when that column is written.
-					line.Add("");
 				}
 				qcqdFile.WriteLine(string.Join(",", line.ToArray()));
 				line.Clear();
