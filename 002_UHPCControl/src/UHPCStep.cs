@@ -1272,8 +1272,8 @@ namespace UHPC_Control
             var sysLimits = HelperMethods.GetSysLimitType(MyChannel.charger);
             if (sysLimits != null)
             {
-                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : sysLimits.VoltageSetPoint.LowerValue - MyChannel.DCOffset;
-                var upperVoltage = sysLimits.VoltageSetPoint.UpperValue - MyChannel.DCOffset;
+                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : sysLimits.VoltageSetPoint.LowerValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
+                var upperVoltage = sysLimits.VoltageSetPoint.UpperValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
                 if (NewVoltage && V > upperVoltage)
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "CheckSystemEmergencyLimits",
@@ -1349,8 +1349,8 @@ namespace UHPC_Control
             var globalLimits = HelperMethods.GetGlobalLimitType(MyChannel.charger);
             if (globalLimits != null)
             {
-                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : globalLimits.VoltageOperation.LowerValue - MyChannel.DCOffset;
-                var upperVoltage = globalLimits.VoltageOperation.UpperValue - MyChannel.DCOffset;
+                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : globalLimits.VoltageOperation.LowerValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
+                var upperVoltage = globalLimits.VoltageOperation.UpperValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
                 if (NewVoltage && V > upperVoltage)
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "CheckGlobalOperationLimits",
@@ -1425,8 +1425,8 @@ namespace UHPC_Control
 
             if (MyChannel.CurrentProtocolStep?.SLimits != null)
             {
-                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : MyChannel.CurrentProtocolStep.SLimits.VoltageOperation.LowerValue - MyChannel.DCOffset;
-                var upperVoltage = MyChannel.CurrentProtocolStep.SLimits.VoltageOperation.UpperValue - MyChannel.DCOffset;
+                var lowerVoltage = ConfigurationModel.LoadedConfiguration.EnableNegativeVoltages ? -.5 : MyChannel.CurrentProtocolStep.SLimits.VoltageOperation.LowerValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
+                var upperVoltage = MyChannel.CurrentProtocolStep.SLimits.VoltageOperation.UpperValue - (MyChannel.UseDCOffset ? MyChannel.DCOffset : 0);
                 if (NewVoltage && V > upperVoltage)
                 {
                     LogService.WriteToErrorLog(GetType().ToString(), "CheckStepOperationLimits",

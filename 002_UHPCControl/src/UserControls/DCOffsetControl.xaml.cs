@@ -112,6 +112,7 @@ namespace UHPC_Control.UserControls
 			channel.UseDCOffset = UseDCOffset;
 
 			double stepVoltage = 0;
+			double offset = UseDCOffset ? DCOffset : 0;
 			bool belowZero = false;
 			bool aboveLimit = false;
 			bool hasNegativeStep = false;
@@ -131,12 +132,12 @@ namespace UHPC_Control.UserControls
 						// The test uses 0.0001 rather than 0, so a shifted voltage of exactly zero
 						// still counts as below zero. For example, a step of -0.5 with an offset
 						// of 0.5 gives 0 and triggers the warning.
-						if (stepVoltage + DCOffset < 0.0001)
+						if (stepVoltage + offset < 0.0001)
 							belowZero = true;
 
 						// For example, a step of 4.5 with an offset of 0.8 gives 5.3, which
 						// exceeds an upper value of 5.
-						if (stepVoltage + DCOffset > limits.VoltageSetPoint.UpperValue)
+						if (stepVoltage + offset > limits.VoltageSetPoint.UpperValue)
 							aboveLimit = true;
 					}
 				}
