@@ -531,6 +531,7 @@ namespace UHPC_Control.UserControls
             get
             {
                 List<double> DataZeroed = new List<double>();
+                if (this.MyDataDouble.Count == 0) { return DataZeroed; }
                 double Min = this.MyDataDouble.Min();
                 for (int i = 0; i <= this.MyDataDouble.Count - 1; i++)
                 {
