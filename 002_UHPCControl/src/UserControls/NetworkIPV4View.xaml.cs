@@ -297,7 +297,7 @@ namespace UHPC_Control.UserControls
                 // means the command started and not that the address was applied. If the launch
                 // fails, for example because the elevation prompt is declined, the exception is
                 // caught below and false is returned.
-                Process.Start(IPprocessInfo);   // Process started
+                Process.Start(IPprocessInfo)?.Dispose();   // Process started
             }
             catch (Exception ex)
             {
