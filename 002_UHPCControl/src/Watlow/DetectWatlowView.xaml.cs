@@ -146,7 +146,7 @@ namespace UHPC_Control.Watlow
         /// it is busy, so each start first shows the overlay, which disables the grid holding the
         /// Update button.
         /// </summary>
-        private BackgroundWorker worker = new BackgroundWorker();
+        private BackgroundWorker worker = new BackgroundWorker() { WorkerSupportsCancellation = true };
 
         /// <summary>
         /// Returns early on an empty or invalid IP or a null dialog, leaving the control without
