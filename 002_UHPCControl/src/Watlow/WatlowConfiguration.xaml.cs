@@ -193,7 +193,7 @@ namespace UHPC_Control.Watlow
                 if (InvalidInfoFound()) return;
 
                 // If the user has chenged the name of the currently selected chamber, we will delete the old key from the map
-                if (!string.IsNullOrEmpty(initialChamberName) && !initialChamberName.Equals(watlowInfo.ChamberName.Trim()))
+                if (!string.IsNullOrEmpty(initialChamberName) && !initialChamberName.Equals(watlowInfo.ChamberName))
                 {
                     this.ChamberToWatlowInfoMap.Remove(initialChamberName);
                 }
@@ -244,7 +244,7 @@ namespace UHPC_Control.Watlow
                 // A new entry may not reuse any existing key; an edited entry may keep its own
                 // initial name but not take another's. Example: editing "A" in a map holding "A"
                 // and "B", "A" passes and "B" fails.
-                if (this.ChamberToWatlowInfoMap.ContainsKey(watlowInfo.ChamberName) && (isNewConfig ||!initialChamberName.Equals(watlowInfo.ChamberName.Trim())))
+                if (this.ChamberToWatlowInfoMap.ContainsKey(watlowInfo.ChamberName) && (isNewConfig ||!initialChamberName.Equals(watlowInfo.ChamberName)))
                 {
                     ShowDisplayText(ChamberNameErrorTB, "Chamber name already exists.");
                     validInfo = false;
@@ -417,6 +417,7 @@ namespace UHPC_Control.Watlow
                 // An exception, for example from Ping.Send, is logged, and the ping is reported to
                 // the caller as a failure.
                 Services.LogService.WriteToErrorLog(GetType().ToString(), "SendPing", $"An error occurred pinging Watlow IP: {ex.Message}", ex.StackTrace);
+                UpdatePingResponse(false);
                 return false;
             }
         }
