@@ -127,6 +127,11 @@ namespace NModbus
             }
         }
 
+        public void Dispose()
+        {
+            client.Close();
+        }
+
         private static byte[] ReadExactly(NetworkStream stream, int count)
         {
             var buffer = new byte[count];

@@ -283,6 +283,11 @@ namespace UHPC_Control.Watlow
 
         void CreateConnection()
         {
+            this.master?.Dispose();
+            this.master = null;
+            this.client?.Dispose();
+            this.client = null;
+
             this.client = new TcpClient(this.ipAddress, this.port);
 
             var factory = new ModbusFactory();
