@@ -186,6 +186,21 @@ namespace UHPCControl.Tests
             Assert.Equal(fileBefore, File.ReadAllLines(dataFile).Take(fileBefore.Length).ToArray());
         }
 
+        [Fact]
+        public void StepLimitsCatchDischargeOverCurrentAndApplyTheOffsetOnlyWhenSwitchedOn()
+        {
+            Channel channel = new Channel { ChannelNumber = "1", DCOffset = 0.8 };
+            channel.CurrentProtocolStep = Step(GlobalData.ConstantCurrentDischarge, 1, "1", "3");
+            UHPCStep step = new ConstantCurrentDischarge(channel, channel.CurrentProtocolStep);
+
+            // 3 A of discharge is over the step's 2 A
+            Assert.True(step.CheckStepOperationLimits(3.5, 25, -3.0, false, true, false));
+            // 4.5 V is under the step's 5 V while the stored offset is switched off, over it with the offset
+            Assert.False(step.CheckStepOperationLimits(4.5, 25, -1.0, true, false, false));
+            channel.UseDCOffset = true;
+            Assert.True(step.CheckStepOperationLimits(4.5, 25, -1.0, true, false, false));
+        }
+
         public void Dispose()
         {
             if (savedConfiguration != null)

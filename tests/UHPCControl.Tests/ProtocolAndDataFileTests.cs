@@ -107,12 +107,12 @@ namespace UHPCControl.Tests
         }
 
         /// <summary>
-        /// Two cycles of: charge 1 Ah (3.0 to 4.2 V), rest, discharge 0.8 Ah (4.0 to 3.0 V), in a data
+        /// The cycles given, or two cycles of: charge 1 Ah (3.0 to 4.2 V), rest, discharge 0.8 Ah (4.0 to 3.0 V), in a data
         /// file whose rows are as the channel writes them: date, cycle, step type, run time (h),
         /// step time (h), current, voltage, capacity (Ah), temperature, circuit temperature, energy,
         /// dV/dt, dI/dt, step number, step position, power.
         /// </summary>
-        private string WriteDataFile()
+        private string WriteDataFile(params (int type, double time, double capacity, double voltage, double current, StepPosition position)[][] cycles)
         {
             var cycle = new (int type, double time, double capacity, double voltage, double current, StepPosition position)[]
             {
@@ -124,9 +124,13 @@ namespace UHPCControl.Tests
             };
             var lines = new List<string> { "[Summary]", "Valtelin UHPC data file", "Mass (g): 1", "Area (cm2): 1", "Started: 2024-05-01 12:00:00", "Version: 2.16.3",
                 "Date,Cycle,Step Type,Run Time (h),Step Time (h),Current (A),Potential (V),Capacity (Ah),Temperature,Circuit Temperature,Energy (Wh),dV/dt,dI/dt,Step,Step Position,Power (W)" };
-            for (int n = 1; n <= 2; n++)
+            if (cycles.Length == 0)
             {
-                foreach (var p in cycle)
+                cycles = new[] { cycle, cycle };
+            }
+            for (int n = 1; n <= cycles.Length; n++)
+            {
+                foreach (var p in cycles[n - 1])
                 {
                     lines.Add(string.Join(",", "2024-05-01 12:00:00", n, p.type, (p.time + 2 * (n - 1)).ToString(CultureInfo.InvariantCulture), "0",
                         p.current.ToString(CultureInfo.InvariantCulture), p.voltage.ToString(CultureInfo.InvariantCulture),
@@ -185,6 +189,27 @@ namespace UHPCControl.Tests
             Assert.Equal(new[] { 0.8, 0.8 }, sum(SumUHPCColumns.CE));
             Assert.Equal(new[] { 3.6, 3.6 }, sum(SumUHPCColumns.ChargeVoltage));
             Assert.Equal(new[] { 0.1, 0.1 }, sum(SumUHPCColumns.DeltaV));
+        }
+
+        [Fact]
+        public void CyclesStartingOnDischargeOrWithoutChargeKeepTheirOwnCapacities()
+        {
+            // 0.8 Ah out, then 0.9 Ah in: the charge ends 0.1 Ah above the start
+            var dischargeFirst = new (int type, double time, double capacity, double voltage, double current, StepPosition position)[]
+            {
+                (2, 0.0, 1.0, 4.0, -1, StepPosition.Start), (2, 0.8, 0.2, 3.0, -1, StepPosition.Middle), (2, 0.8, 0.2, 3.0, -1, StepPosition.End),
+                (0, 0.9, 0.2, 3.1, 0, StepPosition.Start), (0, 1.0, 0.2, 3.1, 0, StepPosition.End),
+                (1, 1.0, 0.2, 3.2, 1, StepPosition.Start), (1, 1.9, 1.1, 4.2, 1, StepPosition.Middle), (1, 1.9, 1.1, 4.2, 1, StepPosition.End),
+            };
+            UHPCFileDataModel model = Read(WriteDataFile(dischargeFirst));
+            Assert.Equal(-0.8, model.CycleList[0].DischargeEndPointCapacity, 9);
+            Assert.Equal(0.1, model.CycleList[0].ChargeEndPointCapacity, 9);
+
+            // a second cycle that only discharges has no charge capacity of the first cycle's
+            var dischargeOnly = dischargeFirst.Take(3).ToArray();
+            model = Read(WriteDataFile(dischargeFirst, dischargeOnly));
+            Assert.Equal(0.9, model.CycleList[0].ChargeCapacity, 9);
+            Assert.Equal(0.0, model.CycleList[1].ChargeCapacity, 9);
         }
 
         [Fact]
