@@ -106,6 +106,26 @@ namespace UHPCControl.Tests
             Assert.Equal(flat.Select(s => s.ToString()), builder.buildProtocolNoLoops(Build(builder, reread.ProtocolStepList)).Select(s => s.ToString()));
         }
 
+        [Fact]
+        public void PowerStepVoltageIsCheckedAgainstTheGlobalLimit()
+        {
+            LimitType limits = new LimitType(LimitLevel.GLOBAL);
+            limits.VoltageOperation.UpperValue = 5;
+            HashSet<string> outOfRange = new HashSet<string>();
+            bool dcOffsetChecked = ConfigurationModel.LoadedConfiguration.DCOffsetChecked;
+            ConfigurationModel.LoadedConfiguration.DCOffsetChecked = false;
+            try
+            {
+                ProtocolStep step = new ProtocolStep { ControlLabel = "Constant Power Charge", Voltage = "9", StepNumber = 1 };
+                HelperMethods.CheckVoltageLimitInRange(step, limits, ref outOfRange, new Channel(), false);
+            }
+            finally
+            {
+                ConfigurationModel.LoadedConfiguration.DCOffsetChecked = dcOffsetChecked;
+            }
+            Assert.Equal(new[] { "[Global Limit] Constant Power Charge Step 1 voltage of 9V" }, outOfRange);
+        }
+
         /// <summary>
         /// The cycles given, or two cycles of: charge 1 Ah (3.0 to 4.2 V), rest, discharge 0.8 Ah (4.0 to 3.0 V), in a data
         /// file whose rows are as the channel writes them: date, cycle, step type, run time (h),
