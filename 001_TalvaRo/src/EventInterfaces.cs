@@ -2,7 +2,7 @@
  * The event side of the outgoing interfaces. Each _I...Events_Event interface lists the events of
  * one outgoing interface as .NET events; ComEventInterface names the provider class that the
  * runtime creates for a COM object when a handler is first added to one of those events. The
- * providers' add_/remove_ methods are in Interop.TalvaRo.2.cs; the part here maps the interface
+ * providers' add_/remove_ methods are in EventProviders.cs; the part here maps the interface
  * events onto them and gives them the Finalize that Dispose calls.
  */
 namespace TalvaRo
