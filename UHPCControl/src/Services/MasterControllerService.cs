@@ -89,6 +89,18 @@ namespace UHPC_Control.Services
             return m2;
         }
 
+        /// <summary>
+        /// A copy of the connected controllers taken under the lock, for timer threads to loop over
+        /// while the list may change.
+        /// </summary>
+        private List<MasterController> CopyOfConnectedMasterControllers()
+        {
+            lock (_lock)
+            {
+                return connectedMasterControllers.ToList();
+            }
+        }
+
         public MasterController GetMasterControllerByIP(string IPAddress)
         {
             foreach (MasterController m in ConnectedMasterControllers)
@@ -122,11 +134,7 @@ namespace UHPC_Control.Services
         private void PingAllControllers(object sender, ElapsedEventArgs e)
         {
             pingTimer.Interval = ConfigurationModel.LoadedConfiguration.PingInterval * 1000;
-            List<MasterController> controllers;
-            lock (_lock)
-            {
-                controllers = connectedMasterControllers.ToList();
-            }
+            List<MasterController> controllers = CopyOfConnectedMasterControllers();
             foreach (MasterController m in controllers)
             {
                 m.SocketConnectionToEthernetController.Ping();
@@ -136,11 +144,7 @@ namespace UHPC_Control.Services
 
         private void CheckReconnect(object sender, ElapsedEventArgs e)
         {
-            List<MasterController> controllers;
-            lock (_lock)
-            {
-                controllers = connectedMasterControllers.ToList();
-            }
+            List<MasterController> controllers = CopyOfConnectedMasterControllers();
             foreach (MasterController c in controllers)
             {
                 if (c.SocketConnectionToEthernetController != null)
@@ -181,11 +185,7 @@ namespace UHPC_Control.Services
             AskToLoadFromSnapshotTimer.Stop();
 
             bool isAnySnapshotViewOpen = false;
-            List<MasterController> controllers;
-            lock (_lock)
-            {
-                controllers = connectedMasterControllers.ToList();
-            }
+            List<MasterController> controllers = CopyOfConnectedMasterControllers();
             foreach (MasterController masterController in controllers)
             {
                 if (masterController.SnapShotService.snapShotViewOpen)
