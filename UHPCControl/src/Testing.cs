@@ -360,7 +360,9 @@ namespace UHPC_Control
 
                     Intercept = (TheSumY - Slope * TheSumX) / MyTimes.Count;
 
-                    return (ForY - Intercept) / Slope;
+                    // Flat readings give a zero slope and an infinite time; the callers fall back to the reading's time on NaN.
+                    double x = (ForY - Intercept) / Slope;
+                    return double.IsInfinity(x) ? double.NaN : x;
                 }
                 catch (Exception ex)
                 {

@@ -201,6 +201,23 @@ namespace UHPCControl.Tests
             Assert.True(step.CheckStepOperationLimits(4.5, 25, -1.0, true, false, false));
         }
 
+        [Fact]
+        public void AVoltageTripOnFlatReadingsFallsBackToTheReadingsTime()
+        {
+            XYData xy = new XYData(10);
+            for (int i = 0; i < 12; i++)
+            {
+                xy.AddData(i / 64.0, 3.0);
+            }
+            Measurement reading = new Measurement { TheTime = 100.125, RunTime = 0.125, StepTime = 0.125, Voltage = 3.0, Current = -1, StepCapacity = -0.125 };
+            reading.VoltageLinkingList.Add(new VoltageLinkedMap { linked = true, voltageVal = 1.5 });
+
+            xy.FillTripMeasurement(reading, out Measurement trip, 2.9, 100, 100);
+
+            Assert.Equal(new[] { 100.125, 2.9, -0.125 }, new[] { trip.TheTime, trip.Voltage, trip.StepCapacity });
+            Assert.Equal(1.5, trip.VoltageLinkingList.Single().voltageVal);
+        }
+
         public void Dispose()
         {
             if (savedConfiguration != null)
