@@ -648,7 +648,9 @@ namespace UHPC_Control
                 {
                     if (step.IsLoop)
                     {
-                        if (ValidateTwentyAmpRestBetweenChargeDischargeSwitching(step.ChildControlList, true))
+                        // A repeated loop is checked twice, so the last step of one pass meets the first of the next.
+                        if (ValidateTwentyAmpRestBetweenChargeDischargeSwitching(step.ChildControlList, true)
+                            || (step.Loop > 1 && ValidateTwentyAmpRestBetweenChargeDischargeSwitching(step.ChildControlList, true)))
                         {
                             return true;
                         }

@@ -7,6 +7,7 @@ using System.Linq;
 using MathNet.Symbolics;
 using Newtonsoft.Json;
 using UHPC_Control;
+using UHPC_Control.Models;
 using UHPC_Control.Models.PlotModels;
 using UHPC_Control.Models.ProtocolModels;
 using UHPC_Control.UserControls;
@@ -99,6 +100,19 @@ namespace UHPCControl.Tests
             ConditionStatementControl endOnCurrent = flat[4].Conditions.Single().ConditionStatement.Single();
             Assert.Equal(new[] { "abs(I)", "<", "0.05", "A" }, new[] { endOnCurrent.LeftSideCondition, endOnCurrent.ConditionOperator, endOnCurrent.RightSideCondition, endOnCurrent.RightSideUnits });
             Assert.Equal(4.5, flat[1].SLimits.VoltageOperation.UpperValue);
+
+            // on a 20 A charger, loop of 2 { charge, rest, discharge }: the second pass charges straight after the first pass's discharge
+            ProtocolStep loop = new ProtocolStep { ControlLabel = "Loop", Loop = 2, ChildControlList = new ObservableCollection<ProtocolStep>
+                { new ProtocolStep { ControlLabel = "Constant Current Charge" }, new ProtocolStep { ControlLabel = "Open Circuit Storage" }, new ProtocolStep { ControlLabel = "Constant Current Discharge" } } };
+            MasterController twentyAmp = new MasterController(new MasterControllerAddress("127.0.0.66", "Twenty Amp Test", Charger.TwentyAmp, 1, new Dictionary<int, ChannelConfigurationModel>()));
+            try
+            {
+                Assert.True(new ProtocolValidator(twentyAmp.channels[0], "loop.pro2", new ObservableCollection<ProtocolStep> { loop }, Charger.TwentyAmp).CheckTwentyAmpForProperChargeDischargeDelay());
+            }
+            finally
+            {
+                twentyAmp.Disconnect();
+            }
 
             // written back as a .pro2 file writes it, and read again, it gives the same steps
             ProtocolModel written = builder.BuildProtocolModel(steps, Charger.TwoAmp);
