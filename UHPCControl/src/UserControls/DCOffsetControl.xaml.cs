@@ -230,7 +230,7 @@ namespace UHPC_Control.UserControls
 			if (dialog.DialogResult != null && dialog.DialogResult.Value)
 			{
 				// MeasureAverageVoltage clears this wait cursor on the UI thread once the average
-				// is set.
+				// is set, or when the readings stop and it reports the failure.
 				Mouse.OverrideCursor = Cursors.Wait;
 				try
 				{
@@ -259,13 +259,25 @@ namespace UHPC_Control.UserControls
 			channel.DCOffset = 0;
 
 			// Polls until ten readings flagged as new have been collected. Clearing the flag after
-			// each one stops the same reading from being counted twice.
+			// each one stops the same reading from being counted twice. No new reading for twice
+			// the ping interval, the silence the controller connection allows, ends the wait.
+			System.DateTime lastReading = System.DateTime.Now;
 			while (voltageList.Count < 10)
 			{
 				if (channel.HasNewVoltage)
 				{
 					voltageList.Add(channel.VoltageValue);
 					channel.HasNewVoltage = false;
+					lastReading = System.DateTime.Now;
+				}
+				else if ((System.DateTime.Now - lastReading).TotalSeconds > 2 * ConfigurationModel.LoadedConfiguration.PingInterval)
+				{
+					Application.Current.Dispatcher.Invoke(() =>
+					{
+						Mouse.OverrideCursor = null;
+						DialogUtils.showModernErrorDialog("There was a problem measuring the DC oFfset value.  Please ensure the DC offset module is powered on and switched to the 'Meas' position.  Please try again or enter the value manually.");
+					});
+					return;
 				}
 			}
 
