@@ -118,8 +118,15 @@ namespace UHPC_Control.UserControls
             }
 
             // For example, "D:\data\run1.csv" gives root "D:\", and IsReady reports whether that
-            // drive can be read.
-            DriveInfo Drive = new System.IO.DriveInfo(Path.GetPathRoot(filePath));
+            // drive can be read. A share path such as "\\server\data\run1.csv" has no drive letter
+            // for DriveInfo, so the share "\\server\data" itself is looked for.
+            string root = Path.GetPathRoot(filePath);
+            if (root.StartsWith(@"\\"))
+            {
+                isConnected = Directory.Exists(root);
+                return;
+            }
+            DriveInfo Drive = new System.IO.DriveInfo(root);
             // A drive that isn't ready leaves isConnected false, its starting value.
             if (Drive.IsReady == true)
             {
