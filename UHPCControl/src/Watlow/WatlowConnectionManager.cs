@@ -36,6 +36,17 @@ namespace UHPC_Control.Watlow
         private WatlowConnectionManager()
         {
             SetTemperatureWorker.DoWork += SetTemperatureWorker_DoWork;
+            // A set point queued after the worker saw the queue empty, while it still counted as busy, starts it again here.
+            SetTemperatureWorker.RunWorkerCompleted += (sender, e) =>
+            {
+                lock (SetTemperatureWorker)
+                {
+                    if (SetTemperatureCollection.Count > 0 && !SetTemperatureWorker.IsBusy)
+                    {
+                        SetTemperatureWorker.RunWorkerAsync();
+                    }
+                }
+            };
         }
 
         public void Init()
@@ -392,9 +403,12 @@ namespace UHPC_Control.Watlow
         public void SetTemperature(string channeUUID, float newTempValue)
         {
             SetTemperatureCollection.Add( new SetTempModel(channeUUID, newTempValue) );
-            if (!SetTemperatureWorker.IsBusy)
+            lock (SetTemperatureWorker)
             {
-                SetTemperatureWorker.RunWorkerAsync();
+                if (!SetTemperatureWorker.IsBusy)
+                {
+                    SetTemperatureWorker.RunWorkerAsync();
+                }
             }
         }
 
