@@ -361,8 +361,8 @@ namespace UHPC_Control
                     Intercept = (TheSumY - Slope * TheSumX) / MyTimes.Count;
 
                     // Flat readings give a zero slope and an infinite time; the callers fall back to the reading's time on NaN.
-                    double x = (ForY - Intercept) / Slope;
-                    return double.IsInfinity(x) ? double.NaN : x;
+                    double Xval = (ForY - Intercept) / Slope;
+                    return double.IsInfinity(Xval) ? double.NaN : Xval;
                 }
                 catch (Exception ex)
                 {
